@@ -1,0 +1,4 @@
+namespace BriteNia.BabTTS4Net
+{
+    public delegate int ResumeHandler();
+}

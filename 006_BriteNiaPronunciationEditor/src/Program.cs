@@ -1,0 +1,57 @@
+using System;
+using System.Windows.Forms;
+using System.Threading;
+
+namespace BriteNia.PronunciationEditor
+{
+    internal static class Program
+    {
+        private static Mutex m;
+
+        /// <summary>
+        /// The main entry point for the application.
+        /// </summary>
+        [STAThread]
+        private static void Main(string[] args)
+        {
+            bool createdNew;
+            // The named mutex is created already owned, so a second launch finds it existing and
+            // quits before any window or handler is set up.
+            m = new Mutex(true, "PronunciationEditor.exe", out createdNew);
+            if (!createdNew)
+            {
+                MessageBox.Show("PronunciationEditor.exe is already running.");
+                return;
+            }
+            AppDomain.CurrentDomain.UnhandledException += PEExceptionHandler;
+            Application.ThreadException += Application_ThreadException;
+            Application.EnableVisualStyles();
+            Application.SetCompatibleTextRenderingDefault(false);
+            PEWindow w = new PEWindow();
+            w.args = args;
+            Application.Run(w);
+            // Keeps the mutex referenced until the main window closes, so the single-instance name
+            // stays held for the whole run.
+            GC.KeepAlive(m);
+        }
+
+        private static void Application_ThreadException(object sender, ThreadExceptionEventArgs e)
+        {
+            Exception ex = e.Exception;
+            // Errors on the UI thread are shown with full details and then end the process with
+            // exit code -1 instead of continuing.
+            BriteNia.Utilities.GUIUtils.ShowError("Exception caught: " + ex.Message + "\n" + ex.ToString(), "Application will exit");
+            Environment.Exit(-1);
+        }
+
+        private static void PEExceptionHandler(object sender, UnhandledExceptionEventArgs e)
+        {
+            Exception ex = (Exception)(e.ExceptionObject);
+            // IsTerminating is false when the runtime could keep going after this error, but the
+            // process is ended anyway.
+            String message = e.IsTerminating ? "Application is terminating" : "Application is in an unconsistent state";
+            BriteNia.Utilities.GUIUtils.ShowError("Exception caught: " + ex.Message + "\n" + ex.ToString(), message);
+            Environment.Exit(-1);
+        }
+    }
+}

@@ -1,0 +1,45 @@
+using BriteNia.BabTTSNet;
+
+namespace BriteNia.SpeechCreator
+{
+    /// <summary>
+    /// Class encapsulating error.
+    /// </summary>
+    class SCError
+    {
+        SCErrorEnum code;
+        string details;
+
+        public SCError(SCErrorEnum c, string d) 
+        {
+            code = c;
+            details = d;
+        }
+
+        public SCErrorEnum Code
+        {
+            get { return code; }
+        }
+
+        public string Details 
+        {
+            get { return details; }
+        }
+
+        /// <summary>
+        /// Any code other than SC_NOERROR counts as an error. Details may be an empty string.
+        /// </summary>
+        public bool isError() 
+        {
+            return (code != SCErrorEnum.SC_NOERROR);
+        }
+
+        /// <summary>
+        /// Any engine result other than BABTTSERR_NoError counts as a failure.
+        /// </summary>
+        internal static bool isTtsError(BabTtsError error)
+        {
+            return (error != BabTtsError.BABTTSERR_NoError);
+        }
+    }
+}

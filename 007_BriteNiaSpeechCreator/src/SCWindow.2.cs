@@ -1,0 +1,45 @@
+using System;
+
+namespace BriteNia.SpeechCreator
+{
+    #region enums, structs, delegates
+
+    internal enum SCControlStates
+    {
+        STATE_PLAYING,
+        STATE_PAUSE,
+        STATE_STOP
+    };
+    internal enum SCErrorEnum
+    {
+        SC_NOERROR,
+        SC_BABTTSERROR,
+        SC_VOICEOPENERROR,
+        SC_SPEAKERROR,
+        SC_MP3EXPORTERROR
+    };
+
+    internal struct SCWavFmtHeader
+    {
+        public uint dwChunkSize;
+        public ushort wCompressionCode;
+        public ushort wChannels;
+        public uint dwSampleRate;
+        public uint dwAvgBytesPerSec;
+        public ushort wBlockAlign;
+        /// <summary>
+        /// This field is uint while the other two-byte header fields are ushort, so the struct's
+        /// size differs from a packed header layout.
+        /// </summary>
+        public uint wBitsPerSample;
+    } 
+
+    internal delegate void ExecutionEndedDelegate();
+    /// <summary>
+    /// The details argument may carry any object, so receivers must cast it themselves.
+    /// </summary>
+    internal delegate void UpdateProgressDelegate(int valueToUpdate, Object details);
+    internal enum SCLongTaskType { SC_WRITEWAV, SC_CONVERTTOMP3 };
+
+    #endregion
+}
