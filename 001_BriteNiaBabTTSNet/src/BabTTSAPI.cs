@@ -1,6 +1,7 @@
 namespace BriteNia.BabTTSNet
 {
 using System;
+using System.Runtime.InteropServices;
 
 #pragma warning disable 1591
 
@@ -540,6 +541,12 @@ using System;
 	
 	#region AllStructs
 	#pragma warning restore 1591
+	/// <summary>
+	/// Holds a native handle: the engine instance for BabTTS, the dictionary handle for BabDictionary.
+	/// </summary>
+	internal unsafe struct TTSWrap {
+		public void* m_self;
+	}
 	#endregion
 
 	#region NativeMethods and Callbacks
@@ -554,6 +561,93 @@ using System;
 	/// event bit.
 	/// </summary>
 	internal delegate Int32 delCallback(UInt32 inst, UInt32 msg, UInt32 w, Int32 l);
+
+	/// <summary>
+	/// The engine library (AcaTts). Strings go in as UTF-8 (the non-Ex word calls take bytes in the
+	/// voice code page); strings come back in caller buffers, read with BabTTS.CPToString. Positions
+	/// in events count UTF-16 characters of the caller's text. Dictionary calls take the instance and
+	/// a small dictionary handle. Every call returns a BabTtsError value unless said otherwise.
+	/// </summary>
+	internal static unsafe class NativeMethods {
+		const string DLL = "AcaTts";
+		/// <summary>Import events passed as msg to delImportCallback; w is the line number (the current
+		/// line for PROGRESS), l the value (the total for PROGRESS). inst points to the UTF-8 line text
+		/// (the word for OVERWRITEINFO, then the existing and new transcriptions: three char pointers).</summary>
+		internal const UInt32 IMPORT_EMPTYWORD = 1, IMPORT_EMPTYNATURE = 2, IMPORT_EMPTYTRANSCRIPTION = 3,
+			IMPORT_BADLINEFORMAT = 4, IMPORT_INVALIDNATURE = 5, IMPORT_DUPLICATEWORD = 6, IMPORT_OVERWRITEWORD = 7,
+			IMPORT_INVALIDPHONEME = 8, IMPORT_INVALIDNATURENAME = 9, IMPORT_PROGRESS = 10, IMPORT_OVERWRITEINFO = 11;
+
+		[DllImport(DLL)] internal static extern Int32 BabTtsInitDll();
+		[DllImport(DLL)] internal static extern Int32 BabTtsUninitDll();
+		[DllImport(DLL)] internal static extern Int32 BabTtsGetNumVoices();
+		[DllImport(DLL)] internal static extern Int32 BabTtsEnumVoices(UInt32 index, sbyte* name, UInt32 size);
+		[DllImport(DLL)] internal static extern Int32 BabTtsGetVoiceInfo(string voice, [Out] BABTTSINFO info);
+		[DllImport(DLL)] internal static extern Int32 BabTtsGetVoiceInfoEx(string voice, [Out] BABTTSINFO2 info);
+		[DllImport(DLL)] internal static extern Int32 BabTtsGetVoiceLicense(string voice, [Out] BABTTSLICINFO info);
+		/// <summary>cb is called from the engine's thread with cookie as inst.</summary>
+		[DllImport(DLL)] internal static extern Int32 BabTtsCreate(out IntPtr inst, delCallback cb, UInt32 cookie);
+		[DllImport(DLL)] internal static extern Int32 BabTtsRelease(IntPtr inst);
+		[DllImport(DLL)] internal static extern Int32 BabTtsOpen(IntPtr inst, string voice, Int32 openMode);
+		[DllImport(DLL)] internal static extern Int32 BabTtsClose(IntPtr inst);
+		[DllImport(DLL)] internal static extern Int32 BabTtsGetInstanceInfo(IntPtr inst, [Out] BABTTSINFO info);
+		[DllImport(DLL)] internal static extern Int32 BabTtsGetInstanceInfoEx(IntPtr inst, [Out] BABTTSINFO2 info);
+		[DllImport(DLL)] internal static extern Int32 BabTtsSetSettings(IntPtr inst, Int32 param, UInt32 value);
+		[DllImport(DLL)] internal static extern Int32 BabTtsGetSettings(IntPtr inst, Int32 param, out UInt32 value);
+		[DllImport(DLL)] internal static extern Int32 BabTtsSpeak(IntPtr inst, string text, Int32 flags);
+		[DllImport(DLL)] internal static extern Int32 BabTtsWrite(IntPtr inst, string text, string file, Int32 flags);
+		[DllImport(DLL)] internal static extern Int32 BabTtsReset(IntPtr inst);
+		[DllImport(DLL)] internal static extern Int32 BabTtsPause(IntPtr inst);
+		[DllImport(DLL)] internal static extern Int32 BabTtsResume(IntPtr inst);
+		[DllImport(DLL)] internal static extern Int32 BabTtsInsertText(IntPtr inst, string text, Int32 flags);
+		[DllImport(DLL)] internal static extern Int32 BabTtsReadBuffer(IntPtr inst, Int16[] samples, UInt32 wanted, out UInt32 got);
+		[DllImport(DLL)] internal static extern Int32 BabTtsDialog(IntPtr inst, Int32 dlg);
+		[DllImport(DLL)] internal static extern Int32 BabTtsVMSaveSettings(IntPtr inst);
+		/// <summary>Writes the word's phonemes, separated by spaces, to buf; index gets the position where
+		/// phonetizing stopped.</summary>
+		[DllImport(DLL)] internal static extern Int32 BabTtsPhonetizeWordInExtSampaSet(IntPtr inst, string word, sbyte* buf, UInt32 size, out UInt32 index, Int32 flags);
+		/// <summary>Phoneme number index (from 0) of the voice's language; W_BABTTS_NOMOREDATA past the last.</summary>
+		[DllImport(DLL)] internal static extern Int32 BabTtsPhoGetInfo(string voice, UInt32 index, out Int32 id, sbyte* symbol, UInt32 symbolSize, out UInt16 ipa, sbyte* example, UInt32 exampleSize);
+		[DllImport(DLL)] internal static extern Int32 BabTtsPhoGetMouth(IntPtr inst, UInt32 phoneme, [Out] BABTTSMOUTH mouth);
+		[DllImport(DLL)] internal static extern Int32 BabTtsPhoGetDuration(IntPtr inst, UInt32 phoneme, out UInt32 duration);
+		[DllImport(DLL)] internal static extern Int32 BabTtsPhoGetViseme(IntPtr inst, UInt32 phoneme, out UInt32 viseme);
+		/// <summary>The default dictionary list: file names separated by ';', loaded by every new instance.</summary>
+		[DllImport(DLL)] internal static extern Int32 BabTtsDictGetDefList(sbyte* buf, UInt32 size);
+		[DllImport(DLL)] internal static extern Int32 BabTtsDictSetDefList(string list);
+		/// <summary>Returns the number, not an error.</summary>
+		[DllImport(DLL)] internal static extern Int32 BabTtsDictGetNumLoaded(IntPtr inst);
+		/// <summary>Returns the number, not an error.</summary>
+		[DllImport(DLL)] internal static extern Int32 BabTtsDictGetMax(IntPtr inst);
+		/// <summary>index counts loaded dictionaries from 1.</summary>
+		[DllImport(DLL)] internal static extern Int32 BabTtsDictGetHandle(IntPtr inst, UInt32 index, out UInt32 dict);
+		/// <summary>Loads the file, or creates an empty dictionary when it does not exist.</summary>
+		[DllImport(DLL)] internal static extern Int32 BabTtsDictLoad(IntPtr inst, string file, out UInt32 dict);
+		[DllImport(DLL)] internal static extern Int32 BabTtsDictUnload(IntPtr inst, UInt32 dict);
+		[DllImport(DLL)] internal static extern Int32 BabTtsDictUnloadAll(IntPtr inst);
+		/// <summary>A null file saves under the dictionary's own name; another name becomes its name.</summary>
+		[DllImport(DLL)] internal static extern Int32 BabTtsDictSave(IntPtr inst, UInt32 dict, string file);
+		[DllImport(DLL)] internal static extern Int32 BabTtsDictSaveAll(IntPtr inst);
+		[DllImport(DLL)] internal static extern Int32 BabTtsDictSetPassword(IntPtr inst, UInt32 dict, string oldPassword, string newPassword);
+		[DllImport(DLL)] internal static extern Int32 BabTtsDictSetWord(IntPtr inst, UInt32 dict, byte[] word, byte[] transcription, Int32 type);
+		[DllImport(DLL)] internal static extern Int32 BabTtsDictSetWordEx(IntPtr inst, UInt32 dict, string word, string transcription, Int32 type);
+		[DllImport(DLL)] internal static extern Int32 BabTtsDictRemoveWord(IntPtr inst, UInt32 dict, byte[] word);
+		[DllImport(DLL)] internal static extern Int32 BabTtsDictRemoveWordEx(IntPtr inst, UInt32 dict, string word);
+		[DllImport(DLL)] internal static extern Int32 BabTtsDictGetWord(IntPtr inst, UInt32 dict, byte[] word, sbyte* buf, UInt32 size, out Int32 type);
+		[DllImport(DLL)] internal static extern Int32 BabTtsDictGetWordEx(IntPtr inst, UInt32 dict, string word, sbyte* buf, UInt32 size, out Int32 type);
+		/// <summary>index counts entries from 0.</summary>
+		[DllImport(DLL)] internal static extern Int32 BabTtsDictGetEntry(IntPtr inst, UInt32 dict, UInt32 index, sbyte* buf, UInt32 size);
+		[DllImport(DLL)] internal static extern Int32 BabTtsDictGetEntryEx(IntPtr inst, UInt32 dict, UInt32 index, sbyte* buf, UInt32 size);
+		/// <summary>Returns the number, not an error.</summary>
+		[DllImport(DLL)] internal static extern Int32 BabTtsDictGetNumEntries(IntPtr inst, UInt32 dict);
+		/// <summary>Returns 1 when modified since the last save, else 0.</summary>
+		[DllImport(DLL)] internal static extern Int32 BabTtsDictIsModified(IntPtr inst, UInt32 dict);
+		[DllImport(DLL)] internal static extern Int32 BabTtsDictEnable(IntPtr inst, UInt32 dict);
+		[DllImport(DLL)] internal static extern Int32 BabTtsDictDisable(IntPtr inst, UInt32 dict);
+		[DllImport(DLL)] internal static extern Int32 BabTtsDictGetInfo(IntPtr inst, UInt32 dict, [Out] BABTTSDICTINFO info);
+		[DllImport(DLL)] internal static extern Int32 BabTtsDictSetInfo(IntPtr inst, UInt32 dict, [In] BABTTSDICTINFO info);
+		/// <summary>source is the text, or a file name with BABTTSDICT_DICTIMPORT_FILE; cb returns a BabTtsDictProcActions.</summary>
+		[DllImport(DLL)] internal static extern Int32 BabTtsDictImport(IntPtr inst, UInt32 dict, string source, Int32 flags, delImportCallback cb);
+		[DllImport(DLL)] internal static extern Int32 BabTtsDictExport(IntPtr inst, UInt32 dict, string file, Int32 flags);
+	}
 
 
 	#endregion

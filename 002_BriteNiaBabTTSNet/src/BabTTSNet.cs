@@ -5,112 +5,6 @@ using System.IO;
 
 namespace BriteNia.BabTTSNet
 {
-	/// <summary>
-	/// Set of helper functions
-	/// </summary>
-	public class Helpers
-	{  
-		private static string m_dll = "";
-        private static bool m_bReleaseOnFinalize = true;
-        internal static bool m_isbundled; 
-        internal static bool  m_bReleased = false;
-        /// <summary>
-        /// String from bundle registry
-        /// </summary>
-        internal static string m_licstring = "";
-        /// <summary>
-        /// Returns an enum description tag
-        /// </summary>
-        /// <param name="en">The enum we need to get a description from</param>
-        /// <returns></returns>
-		public static string GetEnumDescription(Enum en)
-        {
-            Type type = en.GetType();
-
-            // GetMember is given the value's name. A value that matches no single named member,
-            // such as a combined flags value, finds nothing and falls back to ToString.
-            System.Reflection.MemberInfo[] memInfo = type.GetMember(en.ToString());
-
-            if(memInfo != null && memInfo.Length > 0)
-            {
-                object[] attrs = memInfo[0].GetCustomAttributes(typeof(System.ComponentModel.DescriptionAttribute), false);
-
-                if(attrs != null && attrs.Length > 0)
-                    return ((System.ComponentModel.DescriptionAttribute)attrs[0]).Description;
-            }
-            // Values with no Description attribute come back under their plain enum name, so
-            // callers always get a non-null string.
-            return en.ToString();
-        }
-
-        /// <summary>
-        /// Returns an enum value from its string representation
-        /// </summary>
-        /// <param name="type">The enum type to search</param>
-        /// <param name="description">The description to look for</param>
-        /// <returns></returns>
-        public static object GetEnumValue(Type type, string description)
-        {
-            // GetFields with no binding flags also returns the instance value__ field. It carries
-            // no Description, so it never matches.
-            foreach (System.Reflection.FieldInfo fi in type.GetFields())
-            {
-                object[] attrs = fi.GetCustomAttributes(typeof(System.ComponentModel.DescriptionAttribute), true);
-                if (attrs != null)
-                {
-                    int l = attrs.Length;
-
-                    if (l > 0)
-                    {
-                        for (int i = 0; i < attrs.Length; ++i)
-                        {
-                            // The match is ordinal and case-sensitive. The first field whose
-                            // description matches wins, and null comes back if no field matches.
-                            if (((System.ComponentModel.DescriptionAttribute)attrs[i]).Description.Equals(description))
-                                return fi.GetValue(null);
-                        }
-                    }
-                }
-            }
-            return null;
-        }
-
-        /// <summary>
-        /// 	Specifies bundled mode
-        /// </summary>
-        /// <param name="licstring">the license string</param>
-        public static void Bundle(string licstring)
-        {
-            // Setting bundled mode here is one-way: nothing in this class clears m_isbundled once
-            // it is set.
-            m_isbundled = true;
-            m_licstring = licstring;
-        }
-
-        /// <summary>
-        /// Sets the location of Welderia engines.
-        /// Only works if BabTTSNet was NOT bundled
-        /// (ie the engines will be loaded from the BabTTS folder)
-        /// </summary>
-        public static string AcaTTSPath
-		{
-			get { return m_dll;} 
-			set { m_dll = value; }
-		}
-
-        /// <summary>
-        /// The release-on-finalize flag.
-        /// Setting it to true is a safeguard to not forget releasing resources.
-        /// It can be dangerous if you release the BabTTS object yourself as the GC will try and destroy it later.
-        /// Default = true
-        /// </summary>
-        public static bool ReleaseOnFinalize
-		{
-			get { return m_bReleaseOnFinalize;}
-			set { m_bReleaseOnFinalize = value; }
-		}
-	}
-
     /// <summary>
     /// Field order and sizes must match the native structure exactly, since this class is
     /// marshalled by layout.
@@ -562,9 +456,24 @@ namespace BriteNia.BabTTSNet
         public BabPhonemes(BabTTS tts)
         {
             m_tts = tts;
-            // nItems starts at 0 and nothing in this class changes it, so Count and NumLoaded stay
-            // 0 and enumeration yields nothing unless the list is filled elsewhere.
+            // nItems stays 0, and enumeration yields nothing, until LoadPhonemes fills the list.
             nItems = 0;
+        }
+
+        /// <summary>
+        /// Fills the list with the phonemes of the voice's language
+        /// </summary>
+        public unsafe void LoadPhonemes(string voiceName)
+        {
+            System.Collections.Generic.List<BabPhoneme> list = new System.Collections.Generic.List<BabPhoneme>();
+            sbyte* symbol = stackalloc sbyte[64];
+            sbyte* example = stackalloc sbyte[256];
+            int id;
+            ushort ipa;
+            while (NativeMethods.BabTtsPhoGetInfo(voiceName, (uint)list.Count, out id, symbol, 64, out ipa, example, 256) == (int)BabTtsError.E_BABTTS_NOERROR)
+                list.Add(new BabPhoneme(id, BabTTS.UTF8ToString(symbol), (char)ipa, BabTTS.UTF8ToString(example)));
+            m_phonemesList = list.ToArray();
+            nItems = m_phonemesList.Length;
         }
 
         #region ICollection Members

@@ -10,14 +10,3 @@ namespace BriteNia.BabTTS4Net
         uint w, int l);
     internal delegate int delCallback(uint inst, uint msg, uint w, int l);
 }
-
-namespace BriteNia.BabTTSNet
-{
-    /// <summary>
-    /// Takes the instance as a 32-bit uint, while the import form takes a pointer that widens on
-    /// 64-bit processes.
-    /// </summary>
-    internal delegate int delCallback(uint inst, uint msg, uint w, int l);
-    internal unsafe delegate int delImportCallback(void* inst, uint msg,
-        uint w, int l);
-}
