@@ -22,7 +22,8 @@ using System.Runtime.InteropServices;
 		/// Ouvert le gestionnaire de dictionnaires par défaut dans BBDictTools. N'a aucun effet dans BabTTS, utilisateur responsable.
 		/// </summary>
 		[System.ComponentModel.Description("UseDefDict")]
-		BABTTS_USEDEFDICT = 4
+		BABTTS_USEDEFDICT = 4,
+		BABTTS_OPENMODE_ALLOW_ENGDICT_UPDATE = 0x00000100/**< Allows exporting the engine's dictionary format */
 	}
 
 	/// <summary>
@@ -365,7 +366,9 @@ using System.Runtime.InteropServices;
 		BABTTS_SYNC=0x00000000,/**< Speaking is made synchronously */
 		BABTTS_READ_LETTER=0x01000000,/**< Speak using Letter mode */
 		BABTTS_READ_WORD=0x00800000,/**< Speak using Word mode */
-		BABTTS_READ_TEXT=0x00400000/**< Speak using Text mode */
+		BABTTS_READ_TEXT=0x00400000,/**< Speak using Text mode */
+		BABTTS_SPEAKFLAG_MODIFY_PRN_TEXT=0x00100000,/**< Text holds \Prn=...\ pronunciation tags */
+		BABTTS_SPEAKFLAG_NLP_APPLYPRONLOCUTION=0x00200000/**< Apply the pronunciation tags */
 	}
 
 	/// <summary>
@@ -509,7 +512,11 @@ using System.Runtime.InteropServices;
 		A word type is unknown 
 		*/
 		[System.ComponentModel.Description("Unknown")]
-		BABTTS_WORDTYPE_UNKNOWN = 0x00000000
+		BABTTS_WORDTYPE_UNKNOWN = 0x00000000,
+		/**
+		A text that is not English text
+		*/
+		BABTTS_WORDTYPE_NONENG_TEXT = 0x00010000
 	}
 
 	/// <summary>
@@ -647,6 +654,9 @@ using System.Runtime.InteropServices;
 		/// <summary>source is the text, or a file name with BABTTSDICT_DICTIMPORT_FILE; cb returns a BabTtsDictProcActions.</summary>
 		[DllImport(DLL)] internal static extern Int32 BabTtsDictImport(IntPtr inst, UInt32 dict, string source, Int32 flags, delImportCallback cb);
 		[DllImport(DLL)] internal static extern Int32 BabTtsDictExport(IntPtr inst, UInt32 dict, string file, Int32 flags);
+		/// <summary>The same two entry points for CBabTTSNet, whose callbacks have the BriteNia.BabTTS4Net delegate types.</summary>
+		[DllImport(DLL)] internal static extern Int32 BabTtsCreate(out IntPtr inst, BriteNia.BabTTS4Net.delCallback cb, UInt32 cookie);
+		[DllImport(DLL)] internal static extern Int32 BabTtsDictImport(IntPtr inst, UInt32 dict, string source, Int32 flags, BriteNia.BabTTS4Net.delImportCallback cb);
 	}
 
 

@@ -1,5 +1,6 @@
 using System;
 using System.Runtime.InteropServices;
+using BriteNia.BabTTSNet;
 
 namespace BriteNia.BabTTS4Net
 {
@@ -9,25 +10,35 @@ namespace BriteNia.BabTTS4Net
         CBabTTSNet m_babtts;
         unsafe void* m_tts;
         BabTtsError m_lasterror;
+        // releases the storage of the native dictionary handle
         private unsafe void FreeHandle()
         {
+            // After this, any member that dereferences m_dicohandle faults, so Dispose must be the
+            // last call made on this object.
             Marshal.FreeHGlobal((IntPtr)m_dicohandle);
+            m_dicohandle = null;
         }
+        // unload
         public unsafe BabTtsError Unload()
         {
+            // Unload does not free the handle storage; Dispose still has to be called afterwards.
             void* ptDictPtr = *m_dicohandle;
             return m_babtts.DictUnload(ptDictPtr);
         }
+        // import file in dictionnary
         public unsafe BabTtsError Import(string buffer, BabTtsImportFlags flags)
         {
+            // Passing this lets import callbacks report which dictionary raised them.
             void* ptDictPtr = *m_dicohandle;
             return m_babtts.DictImport(ptDictPtr, buffer, flags, this);
         }
+        // export dictionary to file
         public unsafe BabTtsError Export(string filename, BabTtsExportFlags flags)
         {
             void* ptDictPtr = *m_dicohandle;
             return m_babtts.DictExport(ptDictPtr, filename, flags);
         }
+        // total number of entries in dictionary
         public unsafe int NumEntries
         {
             get
@@ -37,8 +48,8 @@ namespace BriteNia.BabTTS4Net
             }
         }
         /// <summary>
-        /// Only the Enabled setter updates this after construction. Other members return their
-        /// status directly.
+        /// Unload, Import, Export and the counts return their status directly and do not update
+        /// this.
         /// </summary>
         public BabTtsError LastError
         {
@@ -47,6 +58,7 @@ namespace BriteNia.BabTTS4Net
                 return m_lasterror;
             }
         }
+        // dictionary has been modified and needs to be saved
         public unsafe int IsModified
         {
             get
@@ -57,6 +69,12 @@ namespace BriteNia.BabTTS4Net
         }
         public unsafe bool Enabled
         {
+            get
+            {
+                BABTTSDICTINFO info = this.Info;
+                return info != null && (info.dwProperties & BabTtsDictProperties.BABTTS_DICT_ENABLED) != 0;
+            }
+            // Is the dictionary to used or not? write mode
             set
             {
                 // A setter cannot return a result, so the enable or disable status is stored
@@ -78,6 +96,7 @@ namespace BriteNia.BabTTS4Net
             get
             {
                 BABTTSDICTINFO info = null;
+                // Info stays null if GetInfo leaves it unset, so callers must check for null.
                 this.GetInfo(ref info);
                 return info;
             }
@@ -86,6 +105,7 @@ namespace BriteNia.BabTTS4Net
                 SetInfo(value);
             }
         }
+        // returns data structure that allows to enumerate dictionary entries
         public IBabDictionaryEntries Entries
         {
             get
@@ -94,6 +114,7 @@ namespace BriteNia.BabTTS4Net
                 return new CBabDictionaryEntries(this);
             }
         }
+        // CTOR : should not be used. User needs to call BabTTSNet.Dictionaries.Load()
         internal unsafe CBabDictionary(CBabTTSNet pBabTTS, void* pbabtts, void* dicohandle)
         {
             this.m_tts = pbabtts;
@@ -105,10 +126,12 @@ namespace BriteNia.BabTTS4Net
             *eldemPt = null;
             m_dicohandle = eldemPt;
             *m_dicohandle = dicohandle;
-            this.m_lasterror = BabTtsError.Ok;
+            this.m_lasterror = BabTtsError.E_BABTTS_NOERROR;
         }
+        // destructor helper method
         protected virtual unsafe void Dispose(bool fDisposing)
         {
+            // With no finalizer shown, the handle storage is released only by an explicit Dispose.
             if (fDisposing)
             {
                 // The null check and the reset to null make a second Dispose call do nothing, so

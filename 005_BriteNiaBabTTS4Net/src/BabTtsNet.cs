@@ -11,6 +11,7 @@ using System.ComponentModel;
 using System.Collections.Generic;
 using BriteNia.Shared;
 using BriteNia.Util;
+using BriteNia.BabTTSNet;
 #endregion // Using
 
 namespace BriteNia.BabTTS4Net
@@ -532,7 +533,7 @@ namespace BriteNia.BabTTS4Net
 		/// </summary>
 		[Description("AudioBoost (off=0 max=90)")]
 		[BabParam( "AudioBoost", typeof( uint) , BabAttributeAccess.AccessRead|BabAttributeAccess.AccessWrite, Min=0, Max=90)]
-		BABTTS_PARAM_AUDIOBOOST_PREEMPH= 37,
+		BABTTS_PARAM_AUDIOBOOST_PREEMPH= 35,
 	}
 
 	/// <summary>

@@ -1,3 +1,4 @@
+using BriteNia.BabTTSNet;
 namespace BriteNia.BabTTS4Net
 {
     public delegate int WordHandler(BABTTSUNITINFO unit);

@@ -1,6 +1,7 @@
 using System;
 using System.Collections;
 using System.ComponentModel;
+using BriteNia.BabTTSNet;
 
 namespace BriteNia.BabTTS4Net
 {
@@ -68,7 +69,7 @@ namespace BriteNia.BabTTS4Net
 		public virtual IBabDictionary Load(string filename)
 		{
 			ulong handle;
-			if (m_tts.DictLoad(out handle, filename) == BabTtsError.BabErrorSuccess)
+			if (m_tts.DictLoad(out handle, filename) == BabTtsError.E_BABTTS_NOERROR)
 			{
 				int nCnt = m_tts.DictGetNumLoaded;
 				nItems = nCnt;

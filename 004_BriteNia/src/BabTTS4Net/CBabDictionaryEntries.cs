@@ -1,5 +1,6 @@
 using System;
 using System.Collections;
+using BriteNia.BabTTSNet;
 
 namespace BriteNia.BabTTS4Net
 {
@@ -29,11 +30,11 @@ namespace BriteNia.BabTTS4Net
 			get
 			{
 				string entry = null;
-				// Entries are tried with the extended reader first; on BabErrorTooMany or
-				// BabErrorNotFound the plain reader is used instead, and other errors return
+				// Entries are tried with the extended reader first; on E_BABTTS_NOTVALIDPARAMETER or
+				// E_BABTTS_NOTIMPLEMENTED the plain reader is used instead, and other errors return
 				// whatever GetEntryEx produced.
 				BabTtsError err = m_dico.GetEntryEx((uint)idx, out entry);
-				if (err == BabTtsError.BabErrorTooMany || err == BabTtsError.BabErrorNotFound)
+				if (err == BabTtsError.E_BABTTS_NOTVALIDPARAMETER || err == BabTtsError.E_BABTTS_NOTIMPLEMENTED)
 					m_dico.GetEntry((uint)idx, out entry);
 				return entry;
 			}

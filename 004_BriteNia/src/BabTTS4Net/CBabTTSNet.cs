@@ -1,10 +1,11 @@
 using System;
 using System.Collections;
 using System.Runtime.CompilerServices;
+using BriteNia.BabTTSNet;
 
 namespace BriteNia.BabTTS4Net
 {
-	internal partial class CBabTTSNet : IBabTTSNet
+	public partial class CBabTTSNet : IBabTTSNet
 	{
 		// all event handlers used by this class
 		SpeakHandler speakHandler;

@@ -1,5 +1,6 @@
 using System;
 using System.Collections;
+using IHelpers = BriteNia.BabTTSNet.Helpers;
 
 namespace BriteNia.BabTTS4Net
 {
