@@ -23,7 +23,8 @@ using System.Runtime.InteropServices;
 		/// </summary>
 		[System.ComponentModel.Description("UseDefDict")]
 		BABTTS_USEDEFDICT = 4,
-		BABTTS_OPENMODE_ALLOW_ENGDICT_UPDATE = 0x00000100/**< Allows exporting the engine's dictionary format */
+		BABTTS_OPENMODE_ALLOW_ENGDICT_UPDATE = 0x00000100,/**< Allows exporting the engine's dictionary format */
+		BabTts_MaximalResources = 0x00000200/**< Loads all of the voice's resources when opening */
 	}
 
 	/// <summary>
@@ -368,7 +369,8 @@ using System.Runtime.InteropServices;
 		BABTTS_READ_WORD=0x00800000,/**< Speak using Word mode */
 		BABTTS_READ_TEXT=0x00400000,/**< Speak using Text mode */
 		BABTTS_SPEAKFLAG_MODIFY_PRN_TEXT=0x00100000,/**< Text holds \Prn=...\ pronunciation tags */
-		BABTTS_SPEAKFLAG_NLP_APPLYPRONLOCUTION=0x00200000/**< Apply the pronunciation tags */
+		BABTTS_SPEAKFLAG_NLP_APPLYPRONLOCUTION=0x00200000,/**< Apply the pronunciation tags */
+		BABTTS_ENABLEEVENTS=0x00000080/**< Raise the events of the message mask while speaking */
 	}
 
 	/// <summary>
@@ -541,7 +543,8 @@ using System.Runtime.InteropServices;
 		BABTTS_TEXT=0x00000000,/**< Input is text */
 		BABTTS_READ_LETTER=0x01000000,/**< Speak using Letter mode */
 		BABTTS_READ_WORD=0x00800000,/**< Speak using Word mode */
-		BABTTS_READ_TEXT=0x00400000/**< Speak using Text mode */
+		BABTTS_READ_TEXT=0x00400000,/**< Speak using Text mode */
+		WR_EXTENDED_ERR_REPORTING=0x00000100/**< Report the detailed error */
 	}
 
 	#endregion

@@ -1,11 +1,6 @@
 using System;
 using System.Windows.Forms;
 
-using BabTTSNet;
-using BriteNia.Utilities;
-using BriteNia.Tools;
-using BriteNia.Tools.Dictionary;
-
 namespace BriteNia.PronunciationEditor
 {
     /// <summary>

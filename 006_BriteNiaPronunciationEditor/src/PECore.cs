@@ -28,7 +28,7 @@ namespace BriteNia.PronunciationEditor
 			public UpdateProgressDelegate		updateProgressDelegate= null;
 			public Boolean						checkonly			= false;
 			public Boolean						oldimport			= false;
-			public BabTtsDictProcActions		nextaction			= BabTtsDictProcActions.BABTTTDICT_PROCACTION_DEFAULT;
+			public BabTtsDictProcActions		nextaction			= BabTtsDictProcActions.BABTTSDICTPROC_ACTION_CONTINUEANDOVW;
 		}
 		/// <summary>
 		/// Set to true when called with option -fo
@@ -223,11 +223,11 @@ namespace BriteNia.PronunciationEditor
 										   "Import TXT Dictionary",
 										   System.Windows.Forms.MessageBoxButtons.OKCancel ) )
 			{
-				return BabTtsDictProcActions.BABTTTDICT_PROCACTION_ABORT;
+				return BabTtsDictProcActions.BABTTSDICTPROC_ACTION_STOP;
 			}
 			else
 			{
-				return BabTtsDictProcActions.BABTTTDICT_PROCACTION_DEFAULT;
+				return BabTtsDictProcActions.BABTTSDICTPROC_ACTION_CONTINUEANDOVW;
 			}
 		}
 
@@ -239,11 +239,11 @@ namespace BriteNia.PronunciationEditor
 										   "Import TXT Dictionary",
 										   System.Windows.Forms.MessageBoxButtons.OKCancel))
 			{
-				return BabTtsDictProcActions.BABTTTDICT_PROCACTION_ABORT;
+				return BabTtsDictProcActions.BABTTSDICTPROC_ACTION_STOP;
 			}
 			else
 			{
-				return BabTtsDictProcActions.BABTTTDICT_PROCACTION_DEFAULT;
+				return BabTtsDictProcActions.BABTTSDICTPROC_ACTION_CONTINUEANDOVW;
 			}
 		}
 
@@ -255,11 +255,11 @@ namespace BriteNia.PronunciationEditor
 										   "Import TXT Dictionary",
 										   System.Windows.Forms.MessageBoxButtons.OKCancel))
 			{
-				return BabTtsDictProcActions.BABTTTDICT_PROCACTION_ABORT;
+				return BabTtsDictProcActions.BABTTSDICTPROC_ACTION_STOP;
 			}
 			else
 			{
-				return BabTtsDictProcActions.BABTTTDICT_PROCACTION_DEFAULT;
+				return BabTtsDictProcActions.BABTTSDICTPROC_ACTION_CONTINUEANDOVW;
 			}
 		}
 		
@@ -271,12 +271,12 @@ namespace BriteNia.PronunciationEditor
 											   "Import TXT Dictionary",
 											   System.Windows.Forms.MessageBoxButtons.OKCancel))
 			{
-				return BabTtsDictProcActions.BABTTTDICT_PROCACTION_ABORT;
+				return BabTtsDictProcActions.BABTTSDICTPROC_ACTION_STOP;
 				
 			}
 			else
 			{
-				return BabTtsDictProcActions.BABTTTDICT_PROCACTION_DEFAULT;
+				return BabTtsDictProcActions.BABTTSDICTPROC_ACTION_CONTINUEANDOVW;
 			}
 		}
 		
@@ -288,22 +288,22 @@ namespace BriteNia.PronunciationEditor
 											   "Import TXT Dictionary",
 											   System.Windows.Forms.MessageBoxButtons.OKCancel))
 			{
-				return BabTtsDictProcActions.BABTTTDICT_PROCACTION_ABORT;
+				return BabTtsDictProcActions.BABTTSDICTPROC_ACTION_STOP;
 			}
 			else
 			{
-				return BabTtsDictProcActions.BABTTTDICT_PROCACTION_DEFAULT;
+				return BabTtsDictProcActions.BABTTSDICTPROC_ACTION_CONTINUEANDOVW;
 			}
 		}
 
 		internal BabTtsDictProcActions TTS_OnDictImportInvalidNature( BabDictionary dico, UInt32 line, UInt32 nature)
 		{
-			return BabTtsDictProcActions.BABTTTDICT_PROCACTION_DEFAULT;
+			return BabTtsDictProcActions.BABTTSDICTPROC_ACTION_CONTINUEANDOVW;
 		}
 
 		internal BabTtsDictProcActions TTS_OnDictImportInvalidNatureName( BabDictionary dico, UInt32 line, String nature)
 		{
-			return BabTtsDictProcActions.BABTTTDICT_PROCACTION_DEFAULT;
+			return BabTtsDictProcActions.BABTTSDICTPROC_ACTION_CONTINUEANDOVW;
 		}
 		
 		internal BabTtsDictProcActions TTS_OnDictImportInvalidPhoneme( BabDictionary dico, UInt32 line, String phoneme)
@@ -314,11 +314,11 @@ namespace BriteNia.PronunciationEditor
 											   "Import TXT Dictionary",
 											   System.Windows.Forms.MessageBoxButtons.OKCancel))
 			{
-				return BabTtsDictProcActions.BABTTTDICT_PROCACTION_ABORT;
+				return BabTtsDictProcActions.BABTTSDICTPROC_ACTION_STOP;
 			}
 			else
 			{
-				return BabTtsDictProcActions.BABTTTDICT_PROCACTION_DEFAULT;
+				return BabTtsDictProcActions.BABTTSDICTPROC_ACTION_CONTINUEANDOVW;
 			}
 		}
 		
@@ -329,7 +329,7 @@ namespace BriteNia.PronunciationEditor
 		internal BabTtsDictProcActions TTS_OnDictImportOverWriteWord( BabDictionary dico, UInt32 line, UInt32 line2 )
 		{
 			if( m_importCtx.checkonly )
-				return BabTtsDictProcActions.BABTTTDICT_PROCACTION_DEFAULT;
+				return BabTtsDictProcActions.BABTTSDICTPROC_ACTION_CONTINUEANDOVW;
 			else
 				return m_importCtx.nextaction;
 		}
@@ -349,15 +349,15 @@ namespace BriteNia.PronunciationEditor
 			{
 				if (m_importCtx.conflicts[word].WhatToDo == PEConflictAction.KEEPEXISTING)
 				{
-					m_importCtx.nextaction = BabTtsDictProcActions.BABTTTDDICT_PROCACTION_SKIP;
+					m_importCtx.nextaction = BabTtsDictProcActions.BABTTSDICTPROC_ACTION_CONTINUEANDKEEP;
 				}
 				else
 				{
-					m_importCtx.nextaction = BabTtsDictProcActions.BABTTTDICT_PROCACTION_DEFAULT;
+					m_importCtx.nextaction = BabTtsDictProcActions.BABTTSDICTPROC_ACTION_CONTINUEANDOVW;
 				}
 			}
 
-			return BabTtsDictProcActions.BABTTTDICT_PROCACTION_DEFAULT;
+			return BabTtsDictProcActions.BABTTSDICTPROC_ACTION_CONTINUEANDOVW;
 		}
 
 		internal BabTtsDictProcActions TTS_OnDictImportProgress( BabDictionary dico, UInt32 entry, UInt32 total )
@@ -372,13 +372,13 @@ namespace BriteNia.PronunciationEditor
 			// Progress is printed and forwarded to the UI delegate; the delegate must be set in
 			// m_importCtx before any import starts. A zero total skips the percentage to avoid
 			// dividing by zero. Example: entry 25 of 200 gives 12.
-			return BabTtsDictProcActions.BABTTTDDICT_PROCACTION_SKIP;
+			return BabTtsDictProcActions.BABTTSDICTPROC_ACTION_CONTINUEANDKEEP;
 		}
 
 		private PEError LoadDictionaryData( String language )
 		{
 			String lang = language;
-			BabDictDefList dictDefs = m_tts.DictDefList;
+			String dictDefs = m_tts.DictDefList;
 			BabDictionaries dictionaries = m_tts.Dictionaries;
 
 			Boolean foundDictDef = false;
@@ -416,6 +416,7 @@ namespace BriteNia.PronunciationEditor
 
 
 				m_currentDictionary = m_tts.DictionaryLoad( strWordDictPath );
+				m_defaultFileName   = null; /* Save() keeps the dictionary's own file */
 				if( PEError.isTtsError( m_currentDictionary.LastError ) )
 				{
 					m_logger.AddErrorMessage("PECore::LoadDictionaryData: Error calling DictionaryLoad: "+m_currentDictionary.LastError);
@@ -434,12 +435,12 @@ namespace BriteNia.PronunciationEditor
 			// We also need to know if the engine can handle UTF-8 input for phonetize. This is
 			// also done through a trick.
 			{
-				// An empty word with non-English type is added only as a probe: an OK_WITH_WARNING
+				// An empty word with non-English type is added only as a probe: a W_BABTTS_NOTPROCESSED
 				// result is taken to mean the engine accepts UTF-8 input for phonetize, and
 				// m_bNLPUtf8 is set from it; any other result leaves it false.
 				BabTtsError err = m_currentDictionary.AddWordEx( "", "", BabTtsWordType.BABTTS_WORDTYPE_NONENG_TEXT );
 				m_bNLPUtf8 = false;
-				if( err == BabTtsError.OK_WITH_WARNING ) /* 1 */
+				if( err == BabTtsError.W_BABTTS_NOTPROCESSED ) /* 1 */
 					m_bNLPUtf8 = true;
 			}
 
@@ -669,7 +670,7 @@ namespace BriteNia.PronunciationEditor
 			foreach( String entry in entries )
 			{
 				String transcription;
-				BabTtsWordType pType = BabTtsWordType.BABTTS_WORDTYPE_DEFAULT;
+				BabTtsWordType pType = BabTtsWordType.BABTTS_WORDTYPE_UNKNOWN;
 				BabTtsError error = m_currentDictionary.GetWordTrans( entry, out transcription, out pType );
 				if(PEError.isTtsError(error))
 					continue;
@@ -768,13 +769,13 @@ namespace BriteNia.PronunciationEditor
 			{
 				// The word was not present in the dictionary so we will
 				// append it to the end.
-				error = m_currentDictionary.AddWord(word, transcription, BabTtsWordType.BABTTS_WORDTYPE_DEFAULT);
+				error = m_currentDictionary.AddWord(word, transcription, BabTtsWordType.BABTTS_WORDTYPE_UNKNOWN);
 				if( PEError.isTtsError( error ) )
 					return new PEError( PEErrorEnum.PE_DICT_UPDATEERROR, error.ToString() + "(AddWord)");
 
 				m_history.AddOperation( new PEHistoryItem(this, PEHistoryItemType.NEW, word, "", transcription) );
 			}
-			else if( error == BabTtsError.SUCCESS )
+			else if( error == BabTtsError.E_BABTTS_NOERROR )
 			{
 				// The word was present and so is replaced.
 				error = m_currentDictionary.AddWord( word, transcription, type );
@@ -1133,11 +1134,11 @@ namespace BriteNia.PronunciationEditor
 			/* First we test also with the old format DICTMAN8 */
 			BabTtsError result = m_currentDictionary.Import(
 										null, 
-										BabTtsImportFlags.BABTTS_IMPORTFLAG_FORMAT_DICTMAN8 | BabTtsImportFlags.BABTTS_IMPORTFLAG_CHECKONLY);
+										BabTtsImportFlags.BABTTSDICT_TEXTFORMAT_DICTMANUTF8 | BabTtsImportFlags.BABTTSDICT_IMPORTDICT_CHECKONLY);
 			// A check-only DICTMAN8 import with a null file name is used as a probe; any result
 			// other than OK switches the whole import to the tab-separated text path and marks the
 			// context so FinishImportDictman8 uses FinishImport.
-			if (result != BabTtsError.OK ) /* Fails: Test with the old import*/
+			if (result != BabTtsError.E_BABTTS_NOERROR ) /* Fails: Test with the old import*/
 			{
 				m_importCtx.oldimport = true;
 				return( ScanImportTxt(fileName, out entries, out conflicts, out literalTranscriptions, updateProgressDelegate) );
@@ -1150,7 +1151,7 @@ namespace BriteNia.PronunciationEditor
 			// FinishImportDictman8.
 			result = m_currentDictionary.Import(
 										fileName, 
-										BabTtsImportFlags.BABTTS_IMPORTFLAG_FORMAT_DICTMAN8 | BabTtsImportFlags.BABTTS_IMPORTFLAG_CHECKONLY);
+										BabTtsImportFlags.BABTTSDICT_TEXTFORMAT_DICTMANUTF8 | BabTtsImportFlags.BABTTSDICT_IMPORTDICT_CHECKONLY | BabTtsImportFlags.BABTTSDICT_DICTIMPORT_FILE);
 
 			entries				= m_importCtx.entries;
 			conflicts			= m_importCtx.conflicts;
@@ -1222,7 +1223,7 @@ namespace BriteNia.PronunciationEditor
 
 					/* Conflict check */
 					String currentTranscription;
-					BabTtsWordType currentType = BabTtsWordType.BABTTS_WORDTYPE_DEFAULT;
+					BabTtsWordType currentType = BabTtsWordType.BABTTS_WORDTYPE_UNKNOWN;
 					BabTtsError error2 = m_currentDictionary.GetWordTrans( wordToAdd, out currentTranscription, out currentType );
 					if( ! PEError.isTtsError( error2 ) &&
 						phoneticTranscriptionToAdd != currentTranscription )
@@ -1268,7 +1269,7 @@ namespace BriteNia.PronunciationEditor
 			// The result of the real import is not checked, so this path always reports success.
 			m_currentDictionary.Import(
 									filename,
-									BabTtsImportFlags.BABTTS_IMPORTFLAG_FORMAT_DICTMAN8 );
+									BabTtsImportFlags.BABTTSDICT_TEXTFORMAT_DICTMANUTF8 | BabTtsImportFlags.BABTTSDICT_DICTIMPORT_FILE );
 			m_importCtx = null;
 			return new PEError(PEErrorEnum.PE_NOERROR, "");
 		}
@@ -1356,9 +1357,9 @@ namespace BriteNia.PronunciationEditor
 		/// </summary>
 		internal PEError ExportTxtDictionaryDictman8( String fileName )
 		{
-			BabTtsError error = m_currentDictionary.Export( fileName, BabTtsExportFlags.BABTTS_EXPORTFLAG_DICTIONARYFORMAT_DICTMAN8 );
-			// Every result except the one right below UNKNOWNERROR is reported as success.
-			if ( error != (BabTtsError.UNKNOWNERROR - 1) )
+			BabTtsError error = m_currentDictionary.Export( fileName, BabTtsExportFlags.BABTTSDICT_TEXTFORMAT_DICTMANUTF8 );
+			// Every result except E_BABTTS_NOTIMPLEMENTED is reported as success.
+			if ( error != BabTtsError.E_BABTTS_NOTIMPLEMENTED )
 			{
 				return new PEError(PEErrorEnum.PE_NOERROR, "");
 			}
@@ -1373,7 +1374,7 @@ namespace BriteNia.PronunciationEditor
 			using( StreamWriter sw = new StreamWriter(fileStream, codePage) )
 			{
 				String transcription;
-				BabTtsWordType pType = BabTtsWordType.BABTTS_WORDTYPE_DEFAULT;
+				BabTtsWordType pType = BabTtsWordType.BABTTS_WORDTYPE_UNKNOWN;
 
 				foreach( String wordname in m_currentDictionary.Entries )
 				{
@@ -1474,6 +1475,7 @@ namespace BriteNia.PronunciationEditor
 			// The chosen language is written back to the configuration file every time, whatever
 			// its source.
 			PEUtils.AddLineToConfFile( m_confFile, "DefaultLanguage", selectedLanguage ); /* Mandatory when DictionaryTool was run directly */
+			m_bFORCE_OLD_IMPORTEXPORT = args != null && Array.IndexOf( args, "-fo" ) >= 0;
 		   
 			return selectedLanguage;
 		}

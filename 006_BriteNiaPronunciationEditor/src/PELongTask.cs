@@ -128,10 +128,10 @@ namespace BriteNia.PronunciationEditor
 					Dictionary<string, PEConflict> conflictsList = new Dictionary<string,PEConflict>();
 					List<string> invalidEntriesList = new List<string>();
 					
-					string extension = Path.GetExtension(this.m_fileName);
+					string extension = Path.GetExtension(this.m_fileName).ToLower();
 					
 					PEError scanError = null;
-					// This is an exact, case-sensitive match, and only these three extensions
+					// The extension is compared in lower case, and only these three extensions
 					// reach a scanner.
 					if(extension == ".dic" || extension == ".ldi")
 					{

@@ -181,8 +181,8 @@ namespace BriteNia.PronunciationEditor
 			string fragment = url.Substring(fragmentIndex);
 			if(fragment.StartsWith("#pho-"))
 			{
-				// 5 is the length of "#pho-" and 4 that of "#ex-".
-				this.m_parent.AddPhoneme(fragment.Substring(5));
+				// 5 is the length of "#pho-" and 4 that of "#ex-". The URL keeps '#' escaped.
+				this.m_parent.AddPhoneme(Uri.UnescapeDataString(fragment.Substring(5)));
 			}
 			else if (fragment.StartsWith("#ex-"))
 			{

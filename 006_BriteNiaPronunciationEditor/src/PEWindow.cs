@@ -177,7 +177,7 @@ namespace BriteNia.PronunciationEditor
 			CopyToolStripMenuItem.Enabled = false;
 			
 			IDataObject clip = Clipboard.GetDataObject();
-			PasteToolStripMenuItem.Enabled = clip.GetDataPresent(DataFormats.Text);
+			PasteToolStripMenuItem.Enabled = clip != null && clip.GetDataPresent(DataFormats.Text); // Mono gives null for an empty clipboard
 
 			EmptyTextFields();
 		}
@@ -1277,7 +1277,8 @@ namespace BriteNia.PronunciationEditor
 				{
 					m_core.AddDebugMessage("CheckTranscriptionText: Setting text in RED color");
 					int width = pron.Length - first_invalid;
-					this.NewPronunciationText.Select(first_invalid, width);
+					// first_invalid counts from after the leading '#'.
+					this.NewPronunciationText.Select(first_invalid + 1, width - 1);
 					this.NewPronunciationText.SelectionColor = Color.Red;
 					Font currentFont = this.NewPronunciationText.SelectionFont;
 					if (currentFont != null)
@@ -1573,7 +1574,7 @@ namespace BriteNia.PronunciationEditor
 		private void Paste()
 		{
 			IDataObject clip = Clipboard.GetDataObject();
-			if(clip.GetDataPresent(DataFormats.Text))
+			if(clip != null && clip.GetDataPresent(DataFormats.Text))
 			{
 				string txt = (string) clip.GetData(System.Windows.Forms.DataFormats.UnicodeText);
 				
@@ -1827,7 +1828,7 @@ namespace BriteNia.PronunciationEditor
                         // If the new-format export fails, its error is shown and the same file is
                         // written in the old text format. A second message appears only if that
                         // fallback also fails.
-                        if (perr.Code != PECode.PE_NO_ERROR) {
+                        if (perr.Code != PEErrorEnum.PE_NOERROR) {
                             checkAndDisplayError(perr);
                             perr = m_core.ExportTxtDictionary(exportFileName);
                         }

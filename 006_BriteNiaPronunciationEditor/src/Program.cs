@@ -1,4 +1,5 @@
 using System;
+using System.IO;
 using System.Windows.Forms;
 using System.Threading;
 
@@ -7,6 +8,7 @@ namespace BriteNia.PronunciationEditor
     internal static class Program
     {
         private static Mutex m;
+        private static FileStream lockFile;
 
         /// <summary>
         /// The main entry point for the application.
@@ -18,6 +20,9 @@ namespace BriteNia.PronunciationEditor
             // The named mutex is created already owned, so a second launch finds it existing and
             // quits before any window or handler is set up.
             m = new Mutex(true, "PronunciationEditor.exe", out createdNew);
+            // Mono's named mutexes are not seen by other processes; a locked file is.
+            lockFile = new FileStream(Path.Combine(Path.GetTempPath(), "PronunciationEditor.exe.lock"), FileMode.OpenOrCreate);
+            try { lockFile.Lock(0, 1); } catch (IOException) { createdNew = false; }
             if (!createdNew)
             {
                 MessageBox.Show("PronunciationEditor.exe is already running.");

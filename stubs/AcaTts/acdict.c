@@ -305,7 +305,7 @@ static int set_word(inst_t *in, uint32_t h, const char *w, const char *t, int ty
     dict_t *d = dict_get(in, h);
     if (!d) return E_NODICT;
     if (type == TYPE_NONENG) {                          /* probe, adds nothing */
-        if (!w || !*w) return W_NOTPROCESSED;               /* the engine phonetizes UTF-8 input */
+        if (!w || !*w) return inst_cp(in) == 65001 ? W_NOTPROCESSED : E_NOERROR; /* UTF-8 voice input */
         int lossy; free(cpconv(w, 0, inst_cp(in), &lossy));
         return lossy ? W_NOTPROCESSED : E_NOERROR;          /* not in the voice code page */
     }
