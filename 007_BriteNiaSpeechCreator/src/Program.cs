@@ -9,6 +9,7 @@ namespace BriteNia.SpeechCreator
     static class Program
     {
         static Mutex m;
+        static FileStream lockFile;
 
         [STAThread]
         static void Main()
@@ -20,6 +21,9 @@ namespace BriteNia.SpeechCreator
             bool createdNew;
             // check if another instance is already running
             m = new Mutex(true, "SpeechCreator.exe", out createdNew);
+            // Mono's named mutexes are not seen by other processes; a locked file is.
+            lockFile = new FileStream(Path.Combine(Path.GetTempPath(), "SpeechCreator.exe.lock"), FileMode.OpenOrCreate);
+            try { lockFile.Lock(0, 1); } catch (IOException) { createdNew = false; }
             if (!createdNew)
             {
                 // application is already running

@@ -111,14 +111,14 @@ namespace BriteNia.SpeechCreator
                 outFile = Path.Combine(tempPath, voice + ".wav");
 
                 error = bab.Open(voice, BabTtsOpenModes.BabTts_MaximalResources);
-                if (error != BabTtsError.BabTtsNoError) {
+                if (error != BabTtsError.E_BABTTS_NOERROR) {
                     errorCount++;
                     // Progress counts only passed voices, so with 3 of 4 passed it reads 75. With
                     // no voices the loop never runs, so no division by zero occurs.
                     worker.ReportProgress(100 * voiceCount / smy.Length, string.Format("Open:{0} error", voice));
                 } else {
                     error = bab.Write("#ACA#EVAL#", outFile, BabTtsWriteFlags.WR_EXTENDED_ERR_REPORTING);
-                    if (error != BabTtsError.BabTtsNoError) {
+                    if (error != BabTtsError.E_BABTTS_NOERROR) {
                         errorCount++;
                         worker.ReportProgress(100 * voiceCount / smy.Length, string.Format("Write:{0} to {1} error", voice, outFile));
                     } else {

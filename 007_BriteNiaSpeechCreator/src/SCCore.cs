@@ -128,7 +128,7 @@ namespace BriteNia.SpeechCreator
             }
             // Only word and end messages are requested. These are the only two events the window
             // subscribes to.
-            m_tts.MsgMask = BabTtsMsgMask.BABTTSMSG_WORD | BabTtsMsgMask.BABTTSMSG_END;
+            m_tts.MsgMask = BabTtsMsgMask.BABTTS_EVENT_WORD | BabTtsMsgMask.BABTTS_EVENT_TEXTEND;
             // The handlers are attached to the new engine object on every InitTTS, so
             // ChangeVoice's re-init leaves the window receiving events from the current engine.
             m_tts.OnEnd += m_window.TextEndPlaying;
@@ -154,7 +154,7 @@ namespace BriteNia.SpeechCreator
                 foreach (string voice in voices)
                 {
                     BabTtsError error = BabTTS.GetVoiceInfoEx(voice, out infoEx);
-                    if (error == BabTtsError.BABTTSERR_NoError)
+                    if (error == BabTtsError.E_BABTTS_NOERROR)
                     {
                         SCVoiceData data = new SCVoiceData(infoEx);
                         m_voiceDataList.Add(data);
@@ -175,16 +175,16 @@ namespace BriteNia.SpeechCreator
 
             // Any failure to read the license counts as unlicensed.
             BabTtsError error = BabTTS.GetVoiceLicense(voiceName, out licInfo);
-            if (error != BabTtsError.BABTTSERR_NoError)
+            if (error != BabTtsError.E_BABTTS_NOERROR)
                 return false;
 
             LicRight right = licInfo.Right;
 
-            if (LicRight.LicRightFull == right) //Real license
+            if (LicRight.LIC_RIGHT_COM == right) //Real license
                 return true;
 
             // Evaluation licenses are accepted only when the caller allows them.
-            if (allowEval && LicRight.LicRightEval == right) //Evaluation license
+            if (allowEval && LicRight.LIC_RIGHT_EVAL == right) //Evaluation license
                 return true;
             
             return false;
@@ -303,7 +303,7 @@ namespace BriteNia.SpeechCreator
             }
            
             //********Open new voice
-            BabTtsError openError = m_tts.Open(selectedVoice, BabTtsOpenModes.BABTTS_WITHAUDIO);
+            BabTtsError openError = m_tts.Open(selectedVoice, BabTtsOpenModes.BABTTS_DEFAULT);
             if (SCError.isTtsError(openError))
             {
                 return new SCError(SCErrorEnum.SC_BABTTSERROR, openError.ToString() + "(Open)");
@@ -343,11 +343,11 @@ namespace BriteNia.SpeechCreator
         {
             // Playback is asynchronous, so this returns before speech ends. Completion arrives
             // through the OnEnd event.
-            BabTtsSpeakFlags spkFlags = BabTtsSpeakFlags.BABTTS_PLAYASYNC | BabTtsSpeakFlags.BABTTS_ENABLEEVENTS;
+            BabTtsSpeakFlags spkFlags = BabTtsSpeakFlags.BABTTS_ASYNC | BabTtsSpeakFlags.BABTTS_ENABLEEVENTS;
 
             if (useTaggedText)
             {
-                spkFlags = spkFlags | BabTtsSpeakFlags.BABTTS_TAGGED_TEXT;
+                spkFlags = spkFlags | BabTtsSpeakFlags.BABTTS_TAG_SAPI;
             }
 
             string processedText;

@@ -35,11 +35,11 @@ namespace BriteNia.SpeechCreator
         }
 
         /// <summary>
-        /// Any engine result other than BABTTSERR_NoError counts as a failure.
+        /// Any engine result other than E_BABTTS_NOERROR counts as a failure.
         /// </summary>
         internal static bool isTtsError(BabTtsError error)
         {
-            return (error != BabTtsError.BABTTSERR_NoError);
+            return (error != BabTtsError.E_BABTTS_NOERROR);
         }
     }
 }

@@ -32,8 +32,9 @@ namespace BriteNia.SpeechCreator{
         internal void execute()
         {
             ProcessStartInfo psi = new ProcessStartInfo();
-            psi.FileName = m_executablePath;
-            psi.WorkingDirectory = m_workingDirectory;
+            // The paths are Windows paths; where the separator is '/', backslashes become '/'.
+            psi.FileName = m_executablePath.Replace('\\', System.IO.Path.DirectorySeparatorChar);
+            psi.WorkingDirectory = m_workingDirectory.Replace('\\', System.IO.Path.DirectorySeparatorChar);
             // Parameters are joined with single spaces unquoted; a parameter containing spaces
             // must carry its own quotes.
             psi.Arguments = string.Join(" ", m_parameters);

@@ -19,21 +19,6 @@ namespace BriteNia.SpeechCreator
         SC_MP3EXPORTERROR
     };
 
-    internal struct SCWavFmtHeader
-    {
-        public uint dwChunkSize;
-        public ushort wCompressionCode;
-        public ushort wChannels;
-        public uint dwSampleRate;
-        public uint dwAvgBytesPerSec;
-        public ushort wBlockAlign;
-        /// <summary>
-        /// This field is uint while the other two-byte header fields are ushort, so the struct's
-        /// size differs from a packed header layout.
-        /// </summary>
-        public uint wBitsPerSample;
-    } 
-
     internal delegate void ExecutionEndedDelegate();
     /// <summary>
     /// The details argument may carry any object, so receivers must cast it themselves.

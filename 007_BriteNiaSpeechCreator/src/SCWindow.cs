@@ -141,11 +141,12 @@ namespace BriteNia.SpeechCreator {
                 GUIUtils.ShowError(m_resourceManager.GetString("SC_NOVOICESERROR"), m_resourceManager.GetString("Error"));
                 Environment.Exit(-1);
             }
+            // The saved voice is read before the list is filled: adding the first voice selects
+            // it, and its handler saves it as the default voice.
+            string initialVoice = m_core.GetInitialVoice(voices, m_optionsManager.DefaultVoice);
             foreach (SCVoiceData voiceData in voices) {
                 sCVoiceDataBindingSource.Add(voiceData);
             }
-
-            string initialVoice = m_core.GetInitialVoice(voices, m_optionsManager.DefaultVoice);
             
             SCError error2 = m_core.ChangeVoice(initialVoice);
             

@@ -321,21 +321,23 @@ int BabTtsCreate(void **out, bab_cb cb, uint32_t cookie)
 
 int BabTtsReset(inst_t *in);
 
-static void join_done(inst_t *in)      /* reap a speaking thread that has finished */
+static void free_inst(inst_t *in)
 {
-    if (in->has_thr && !pthread_equal(in->thr, pthread_self())) { pthread_join(in->thr, NULL); in->has_thr = 0; }
-    else if (in->has_thr) { pthread_detach(in->thr); in->has_thr = 0; }
+    for (int i = 0; i < in->nd; i++) dict_free(in->d[i]);
+    free(in->rb);
+    pthread_mutex_destroy(&in->mx); pthread_cond_destroy(&in->cv);
+    free(in);
 }
 
 int BabTtsRelease(inst_t *in)
 {
     if (!in) return E_NOTVALID;
     BabTtsReset(in);
-    join_done(in);
-    for (int i = 0; i < in->nd; i++) dict_free(in->d[i]);
-    free(in->rb);
-    pthread_mutex_destroy(&in->mx); pthread_cond_destroy(&in->cv);
-    free(in);
+    pthread_mutex_lock(&in->mx);
+    int busy = in->threads;         /* a speaking thread still in a callback frees the instance itself */
+    in->released = 1;
+    pthread_mutex_unlock(&in->mx);
+    if (!busy) free_inst(in);
     return E_NOERROR;
 }
 
@@ -779,7 +781,10 @@ int BabTtsWrite(inst_t *in, const char *text, const char *file, int32_t flags)
 /* ---------- Speak: a thread synthesises then plays through the audio-device stand-in ---------- */
 static void emit(inst_t *in, uint32_t msg, uint32_t w, int32_t l)
 {
-    if (in->cb && (in->set[P_MSGMASK] & msg) && !(msg != EV_TEXTEND && in->stop)) in->cb(in->cookie, msg, w, l);
+    if (!in->cb || !(in->set[P_MSGMASK] & msg) || (msg != EV_TEXTEND && in->stop)) return;
+    pthread_mutex_lock(&in->mx); in->in_cb++; pthread_cond_broadcast(&in->cv); pthread_mutex_unlock(&in->mx);
+    in->cb(in->cookie, msg, w, l);
+    pthread_mutex_lock(&in->mx); in->in_cb--; pthread_mutex_unlock(&in->mx);
 }
 
 static void *speaker(void *arg)
@@ -806,12 +811,16 @@ static void *speaker(void *arg)
         pos += k;
     }
     if (f) wav_close(f, played);
-    emit(in, EV_TEXTEND, 0, 0);
     pthread_mutex_lock(&in->mx);
     in->job = NULL; in->playing = 0;
     pthread_cond_broadcast(&in->cv);
     pthread_mutex_unlock(&in->mx);
+    emit(in, EV_TEXTEND, 0, 0);         /* after playing ends: a Reset never waits on this callback */
     job_free(j);
+    pthread_mutex_lock(&in->mx);
+    int last = --in->threads == 0 && in->released;
+    pthread_mutex_unlock(&in->mx);
+    if (last) free_inst(in);
     return NULL;
 }
 
@@ -822,17 +831,19 @@ int BabTtsSpeak(inst_t *in, const char *text, int32_t flags)
     int busy = in->playing;
     pthread_mutex_unlock(&in->mx);
     if (busy) return E_ISPLAYING;
-    join_done(in);
     char *txt = get_text(in, text, flags);
     if (!txt) return E_FILEOPEN;
     in->job = prep(in, txt);
     free(txt);
-    in->playing = 1; in->paused = 0; in->stop = 0;
-    if (pthread_create(&in->thr, NULL, speaker, in)) {
-        job_free(in->job); in->job = NULL; in->playing = 0;
+    pthread_t thr;
+    pthread_mutex_lock(&in->mx);
+    in->playing = 1; in->paused = 0; in->stop = 0; in->threads++;
+    pthread_mutex_unlock(&in->mx);
+    if (pthread_create(&thr, NULL, speaker, in)) {
+        job_free(in->job); in->job = NULL; in->playing = 0; in->threads--;
         return E_THREAD;
     }
-    in->has_thr = 1;
+    pthread_detach(thr);
     return E_NOERROR;
 }
 
@@ -843,8 +854,8 @@ int BabTtsReset(inst_t *in)
     if (in->playing) {
         in->stop = 1; in->paused = 0;
         pthread_cond_broadcast(&in->cv);
-        if (!(in->has_thr && pthread_equal(in->thr, pthread_self())))   /* not from the callback */
-            while (in->playing) pthread_cond_wait(&in->cv, &in->mx);
+        while (in->playing && !in->in_cb)   /* not while a callback runs: it may be waiting for this caller */
+            pthread_cond_wait(&in->cv, &in->mx);
     }
     pthread_mutex_unlock(&in->mx);
     in->rbn = in->rbpos = 0;

@@ -39,8 +39,8 @@ typedef struct inst {
     bab_cb cb; uint32_t cookie; int voice;  /* voice: index in g_v, -1 = none */
     uint32_t set[NPARAM];
     dict_t *d[MAXDICT]; int nd; uint32_t next_id;
-    pthread_mutex_t mx; pthread_cond_t cv; pthread_t thr;
-    int has_thr, playing, paused, stop;
+    pthread_mutex_t mx; pthread_cond_t cv;
+    int playing, paused, stop, in_cb, threads, released;
     job_t *job;
     int16_t *rb; size_t rbn, rbpos;         /* InsertText/ReadBuffer samples */
 } inst_t;
