@@ -763,7 +763,6 @@ namespace BriteNia.SpeechCreator {
             this.VelocityUpDown.Name = "VelocityUpDown";
             this.VelocityUpDown.Size = new System.Drawing.Size(40, 20);
             this.VelocityUpDown.TabIndex = 2;
-            this.VelocityUpDown.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
             this.VelocityUpDown.Value = new decimal(new int[] {
             100,
             0,
