@@ -280,33 +280,9 @@ namespace BriteNia.Tests
 			Assert.Equal(new[] { "DefaultLanguage=fr-FR", "en-US.DefaultVoice=Ryan" }, File.ReadAllLines(conf));
 		}
 
-		/// <summary>Runs body on an STA thread with a shown PEWindow, started in the output folder as
-		/// the README says, then closes the window.</summary>
 		static void WithWindow(Action<PEWindow> body)
 		{
-			Exception error = null;
-			Thread ui = new Thread(() =>
-			{
-				string cwd = Directory.GetCurrentDirectory();
-				try
-				{
-					Directory.SetCurrentDirectory(AppDomain.CurrentDomain.BaseDirectory);
-					using (PEWindow window = new PEWindow())
-					{
-						window.Show();
-						Application.DoEvents();
-						body(window);
-						window.Close();
-					}
-				}
-				catch (Exception ex) { error = ex; }
-				finally { Directory.SetCurrentDirectory(cwd); }
-			});
-			ui.SetApartmentState(ApartmentState.STA);
-			ui.Start();
-			ui.Join();
-			if (error != null)
-				throw new Exception("UI thread: " + error.Message, error);
+			TestEnvironment.WithWindow(() => new PEWindow(), body, w => { });
 		}
 
 		const BindingFlags Private = BindingFlags.NonPublic | BindingFlags.Instance;

@@ -58,34 +58,10 @@ namespace BriteNia.Tests
 			return done();
 		}
 
-		/// <summary>Runs body on an STA thread with a shown SCWindow, then closes it unmodified.</summary>
+		/// <summary>Runs body with a shown SCWindow, then closes it unmodified.</summary>
 		static void WithWindow(Action<SCWindow> body)
 		{
-			Exception error = null;
-			Thread ui = new Thread(() =>
-			{
-				string cwd = Directory.GetCurrentDirectory();
-				try
-				{
-					Directory.SetCurrentDirectory(AppDomain.CurrentDomain.BaseDirectory);
-					using (SCWindow window = new SCWindow())
-					{
-						window.Show();
-						Application.DoEvents();
-						body(window);
-						Set(window, "m_needsSaving", false);
-						window.Close();
-					}
-				}
-				catch (Exception ex) { error = ex; }
-				finally { Directory.SetCurrentDirectory(cwd); }
-			});
-			ui.IsBackground = true;
-			ui.SetApartmentState(ApartmentState.STA);
-			ui.Start();
-			Assert.True(ui.Join(60000), "the window hangs");
-			if (error != null)
-				throw new Exception("UI thread: " + error.Message, error);
+			TestEnvironment.WithWindow(() => new SCWindow(), body, w => Set(w, "m_needsSaving", false));
 		}
 
 		static void ChooseVoice(SCWindow w, string voice)

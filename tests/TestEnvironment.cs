@@ -1,6 +1,8 @@
 using System;
 using System.Diagnostics;
 using System.IO;
+using System.Threading;
+using System.Windows.Forms;
 using Xunit;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
@@ -21,6 +23,39 @@ namespace BriteNia.Tests
 			Directory.CreateDirectory(dir);
 			Environment.SetEnvironmentVariable("ACATTS_USERDIR", dir);
 			return dir;
+		}
+
+		/// <summary>
+		/// Runs body on an STA thread with a shown window, started in the output folder as the README
+		/// says; beforeClose then runs and the window is closed.
+		/// </summary>
+		internal static void WithWindow<T>(Func<T> create, Action<T> body, Action<T> beforeClose) where T : Form
+		{
+			Exception error = null;
+			Thread ui = new Thread(() =>
+			{
+				string cwd = Directory.GetCurrentDirectory();
+				try
+				{
+					Directory.SetCurrentDirectory(AppDomain.CurrentDomain.BaseDirectory);
+					using (T window = create())
+					{
+						window.Show();
+						Application.DoEvents();
+						body(window);
+						beforeClose(window);
+						window.Close();
+					}
+				}
+				catch (Exception ex) { error = ex; }
+				finally { Directory.SetCurrentDirectory(cwd); }
+			});
+			ui.IsBackground = true;
+			ui.SetApartmentState(ApartmentState.STA);
+			ui.Start();
+			Assert.True(ui.Join(60000), "the window hangs");
+			if (error != null)
+				throw new Exception("UI thread: " + error.Message, error);
 		}
 
 		/// <summary>A fresh empty folder for one test's files.</summary>
