@@ -14,23 +14,8 @@ namespace BriteNia.Tests
 	/// PronunciationEditor: its jobs through PECore as PEWindow calls it, then the rules they rest on.
 	/// Each test has its own folder for the stand-in's user dictionaries and for PronunciationEditor.ini.
 	/// </summary>
-	public class PronunciationEditorTests : IDisposable
+	public class PronunciationEditorTests : OwnUserFolder
 	{
-		readonly string m_dir;
-		readonly string m_oldConfig = Environment.GetEnvironmentVariable("XDG_CONFIG_HOME");
-
-		public PronunciationEditorTests()
-		{
-			m_dir = TestEnvironment.NewFolder();
-			Environment.SetEnvironmentVariable("ACATTS_USERDIR", m_dir);
-			Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", m_dir);
-		}
-
-		public void Dispose()
-		{
-			Environment.SetEnvironmentVariable("ACATTS_USERDIR", TestEnvironment.UserDir);
-			Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", m_oldConfig);
-		}
 
 		static void NoProgress(int value, object details) { }
 

@@ -20,24 +20,9 @@ namespace BriteNia.Tests
 	/// started in the output folder as the README says), then the rules they rest on. Each test has
 	/// its own folder for the stand-in's user files and for SpeechCreator.ini.
 	/// </summary>
-	public class SpeechCreatorTests : IDisposable
+	public class SpeechCreatorTests : OwnUserFolder
 	{
-		readonly string m_dir;
-		readonly string m_oldConfig = Environment.GetEnvironmentVariable("XDG_CONFIG_HOME");
 		const BindingFlags Private = BindingFlags.NonPublic | BindingFlags.Instance;
-
-		public SpeechCreatorTests()
-		{
-			m_dir = TestEnvironment.NewFolder();
-			Environment.SetEnvironmentVariable("ACATTS_USERDIR", m_dir);
-			Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", m_dir);
-		}
-
-		public void Dispose()
-		{
-			Environment.SetEnvironmentVariable("ACATTS_USERDIR", TestEnvironment.UserDir);
-			Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", m_oldConfig);
-		}
 
 		static object Get(object o, string field) { return o.GetType().GetField(field, Private).GetValue(o); }
 		static void Set(object o, string field, object value) { o.GetType().GetField(field, Private).SetValue(o, value); }

@@ -66,4 +66,26 @@ namespace BriteNia.Tests
 			return dir;
 		}
 	}
+
+	/// <summary>
+	/// Base of the program tests: each test has its own folder for the stand-in's user files
+	/// (ACATTS_USERDIR) and for the program's ini (XDG_CONFIG_HOME), restored afterwards.
+	/// </summary>
+	public abstract class OwnUserFolder : IDisposable
+	{
+		protected readonly string m_dir = TestEnvironment.NewFolder();
+		readonly string m_oldConfig = Environment.GetEnvironmentVariable("XDG_CONFIG_HOME");
+
+		protected OwnUserFolder()
+		{
+			Environment.SetEnvironmentVariable("ACATTS_USERDIR", m_dir);
+			Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", m_dir);
+		}
+
+		public virtual void Dispose()
+		{
+			Environment.SetEnvironmentVariable("ACATTS_USERDIR", TestEnvironment.UserDir);
+			Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", m_oldConfig);
+		}
+	}
 }
