@@ -51,7 +51,11 @@ namespace BriteNia.SpeechCreator
 
         private void label3_Click(object sender, EventArgs e)
         {
-            Process.Start(this.UrlLabel.Text);
+            // Mono throws when the host has no URL opener; the right double-click must still reach its handler.
+            try {
+                Process.Start(this.UrlLabel.Text);
+            } catch (Win32Exception) {
+            }
         }
 
         private void SCAboutDialog_Load(object sender, EventArgs e)

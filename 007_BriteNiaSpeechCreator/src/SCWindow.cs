@@ -776,6 +776,10 @@ namespace BriteNia.SpeechCreator {
         
         private void DoReloadVoice() {
             SCError error = m_core.ReloadVoice();
+            try {
+            	VelocityUpDown.Value = (decimal)m_core.CurrentVelocity;
+            } catch(Exception) {
+            }
             if (error.isError()) {
                 GUIUtils.ShowError(m_resourceManager.GetString(error.Code.ToString()), m_resourceManager.GetString("Error"));
             }
