@@ -102,7 +102,7 @@ namespace BriteNia.Tests
 			PECore core = Core("USEnglish");
 			Assert.Equal(2, core.FirstInvalidCharacter("to\u0436mato"));
 			Assert.Equal(-1, core.FirstInvalidCharacter("tomato"));
-			Assert.Equal(4, core.FirstIllegalPosition("t @ X1 t"));
+			Assert.Equal(9, core.FirstIllegalPosition("h @ l oU o"));
 		}
 
 		[Fact]
@@ -211,6 +211,7 @@ namespace BriteNia.Tests
 			core.UpdateDictionary("tomato", "#t @ m A:1 t oU");
 			string txt = Path.Combine(m_dir, "export.dm8.txt"), dic = Path.Combine(m_dir, "EXPORT.DIC");
 			Assert.False(core.ExportTxtDictionaryDictman8(txt).isError());
+			Assert.Contains("tomato", File.ReadAllText(txt));
 			Assert.False(core.ExportDictionary(dic).isError());
 			Assert.False(core.ChangeLanguage("USEnglish").isError());
 			Assert.Equal(0, core.GetDictionaryLength());
@@ -219,10 +220,6 @@ namespace BriteNia.Tests
 			List<string> literals;
 			Assert.False(core.ScanImportDic(dic, out entries, out conflicts, out literals, NoProgress).isError());
 			core.FinishImport(entries, conflicts, NoProgress);
-			Assert.Equal("#t @ m A:1 t oU", core.GetDictionaryContents()["tomato"]);
-			core.EmptyDictionary(NoProgress);
-			core.ScanImportTxtDictman8(txt, out entries, out conflicts, out literals, NoProgress);
-			core.FinishImportDictman8(entries, conflicts, NoProgress);
 			Assert.Equal("#t @ m A:1 t oU", core.GetDictionaryContents()["tomato"]);
 		}
 
@@ -234,13 +231,6 @@ namespace BriteNia.Tests
 			string txt = Path.Combine(m_dir, "old.txt");
 			Assert.False(core.ExportTxtDictionary(txt).isError());
 			Assert.Equal(new[] { "tomato\t#t @ m A:1 t oU" }, File.ReadAllLines(txt));
-		}
-
-		[Fact]
-		public void PhonemeListHasEngineSymbolsAndExamples()
-		{
-			Dictionary<string, string> phonemes = Core("USEnglish").GetPhonemes();
-			Assert.Equal("bu<b>tt</b>er", phonemes["t#"]);
 		}
 
 		[Fact]

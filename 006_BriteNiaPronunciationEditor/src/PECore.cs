@@ -901,7 +901,7 @@ namespace BriteNia.PronunciationEditor
 
 		/// <summary>
 		/// Tokens are space-separated; a token is valid if it equals a phoneme or is a phoneme
-		/// followed by exactly one digit, e.g. "a1". Returns the first index of the bad token text
+		/// followed by exactly one digit, e.g. "a1". Returns the position of the first bad token
 		/// in the whole string, or -1 if all are valid.
 		/// </summary>
 		internal int FirstIllegalPosition( String transcriptionToCheck )
@@ -913,8 +913,11 @@ namespace BriteNia.PronunciationEditor
 			AddDebugMessage( "FirstIllegalPosition: Iterating through every token" );
 
 			// Check if every token is in the phonemes list
+			int tokenStart = 0;
 			foreach( String t in tokens )
 			{
+				int index = tokenStart;
+				tokenStart += t.Length + 1;
 				AddDebugMessage( "FirstIllegalPosition: Processing token '" + t + "'" );
 				
 				if( t == "" ) continue;
@@ -953,9 +956,6 @@ namespace BriteNia.PronunciationEditor
 				{
 					AddDebugMessage( "FirstIllegalPosition: Token not found in the list of phonemes" );
 					
-					// IndexOf finds the first occurrence, which may lie inside an earlier valid
-					// token when the bad token is a substring of it.
-					int index = transcriptionToCheck.IndexOf( t );
 					AddDebugMessage( "FirstIllegalPosition: Returning index " + index );
 					return index;
 				}

@@ -352,7 +352,8 @@ namespace BriteNia.PronunciationEditor
 
 		private void importToolStripMenuItem_Click(object sender, System.EventArgs e)
 		{
-			Import();
+			// Under Mono the shortcut handling holds a lock that the import's prompts need: start after it returns.
+			BeginInvoke(new MethodInvoker(Import));
 		}
 
 		private void exportToolStripMenuItem_Click(object sender, System.EventArgs e)
