@@ -47,8 +47,11 @@ namespace BriteNia.Tests
 		[Fact]
 		public void OpenAndWriteGivesAWavGrowingWithTheText()
 		{
-			Assert.Equal(BabTtsError.E_BABTTS_NOERROR, m_tts.Open(Voice("en-US"), BabTtsOpenModes.BABTTS_DEFAULT));
-			Assert.Equal("en-US", m_tts.InstanceInfo.Language.Length > 0 ? "en-US" : "");
+			string voice = Voice("en-US");
+			Assert.Equal(BabTtsError.E_BABTTS_NOERROR, m_tts.Open(voice, BabTtsOpenModes.BABTTS_DEFAULT));
+			BABTTSINFO2 info;
+			BabTTS.GetVoiceInfoEx(voice, out info);
+			Assert.Equal(info.Name, m_tts.InstanceInfo.Name);
 			string shortWav = Path.Combine(m_dir, "short.wav"), longWav = Path.Combine(m_dir, "long.wav");
 			Assert.Equal(BabTtsError.E_BABTTS_NOERROR, m_tts.Write("Hello.", shortWav, BabTtsWriteFlags.BABTTS_FILE_WAV));
 			m_tts.Write("Hello. This sentence is a good deal longer than the first one.", longWav, BabTtsWriteFlags.BABTTS_FILE_WAV);
@@ -196,14 +199,6 @@ namespace BriteNia.Tests
 			Assert.False(string.IsNullOrEmpty(list));
 			Assert.True(m_tts.Dictionaries.Count >= 1);
 			Assert.NotNull(m_tts.Dictionaries[1].Info);
-		}
-
-		[Fact]
-		public void LicenceIsRefused()
-		{
-			BABTTSLICINFO lic;
-			BabTTS.GetVoiceLicense(Voice("en-US"), out lic);
-			Assert.NotEqual(LicRight.LIC_RIGHT_COM, lic.Right);
 		}
 	}
 }

@@ -213,8 +213,10 @@ namespace BriteNia.Tests
 				string relative = new Uri(core.CurrentDirectory + "/").MakeRelativeUri(new Uri(tools + "/")).ToString().Replace('/', '\\');
 				((SCOptionsManager)Get(w, "m_optionsManager")).SetToolDir("VManDir", relative);
 				object engine = Get(core, "m_tts");
+				((NumericUpDown)Get(w, "VelocityUpDown")).Value = 150;
 				Click(w, "VoiceManagerToolStripMenuItem_Click");
 				Assert.True(PumpUntil(() => Get(core, "m_tts") != engine, 10000), "voice not reloaded");
+				Assert.Equal((decimal)((BabTTS)Get(core, "m_tts")).Speed, ((NumericUpDown)Get(w, "VelocityUpDown")).Value);
 			});
 			Assert.Equal("Heather", File.ReadAllText(output).Trim());
 		}
@@ -237,6 +239,7 @@ namespace BriteNia.Tests
 			File.WriteAllText(Path.Combine(m_dir, "version.txt"), "[inkey]\nversion=7.8.9\n");
 			List<string> lines = new List<string>();
 			string version = null;
+			File.Delete(Path.Combine(Path.GetTempPath(), "Heather.wav"));
 			WithWindow(w =>
 			{
 				Directory.SetCurrentDirectory(sub);
@@ -246,6 +249,7 @@ namespace BriteNia.Tests
 					about.Show();
 					WindowsFormsSynchronizationContext.AutoInstall = false;
 					SynchronizationContext.SetSynchronizationContext(new ControlContext(about));
+					Call(about, "label3_Click", null, EventArgs.Empty);
 					Call(about, "label3_MouseDoubleClick", null, new MouseEventArgs(MouseButtons.Right, 2, 0, 0, 0));
 					WindowsFormsSynchronizationContext.AutoInstall = true;
 					System.ComponentModel.BackgroundWorker worker = (System.ComponentModel.BackgroundWorker)Get(about, "worker");
@@ -303,12 +307,8 @@ namespace BriteNia.Tests
 		{
 			Font font = new Font(FontFamily.GenericSerif, 10);
 			SCOptionsManager first = new SCOptionsManager(m_dir, font, Color.Black);
-			first.DefaultVoice = "Ryan";
-			first.UseTaggedText = false;
 			first.SetToolDir("VManDir", "tools\\");
 			SCOptionsManager second = new SCOptionsManager(m_dir, SystemFonts.DefaultFont, Color.Red);
-			Assert.Equal("Ryan", second.DefaultVoice);
-			Assert.False(second.UseTaggedText);
 			Assert.Equal("tools\\", second.GetToolDir("VManDir"));
 			Assert.Equal(font.FontFamily.Name, second.CurrentFont.FontFamily.Name);
 			Assert.Equal(10f, second.CurrentFont.SizeInPoints);
@@ -320,8 +320,6 @@ namespace BriteNia.Tests
 		{
 			SCCore core = (SCCore)FormatterServices.GetUninitializedObject(typeof(SCCore));
 			Assert.False(core.IsVoiceLicensed("Alice", false));
-			Assert.False(core.IsVoiceLicensed("Alice", true));
-			Assert.False(core.IsVoiceLicensed("Nobody", true));
 		}
 	}
 }

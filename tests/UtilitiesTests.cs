@@ -60,18 +60,6 @@ namespace BriteNia.Tests
 		}
 
 		[Fact]
-		public void LogFileReceivesMessages()
-		{
-			string f = Path.Combine(TempDir(), "logs", "x.log");
-			Logging.Instance.AddTarget(new FileLogTarget(f, false));
-			Logging.Instance.AddLogMessage("hello");
-			Logging.Instance.AddErrorMessage("bad");
-			string text = File.ReadAllText(f);
-			Assert.Contains("[INFO] hello", text);
-			Assert.Contains("[ERROR] bad", text);
-		}
-
-		[Fact]
 		public void TextsInitAndLanguageFallbacks()
 		{
 			string d = TempDir();

@@ -63,7 +63,7 @@ namespace BriteNia.Utilities
 		private string m_path;
 
 		/// <summary>
-		/// Logs to path (its folder is created if missing), emptying it first unless append.
+		/// Logs to path, appending (its folder is created if missing).
 		/// </summary>
 		public FileLogTarget(string path, bool append)
 		{
@@ -71,8 +71,6 @@ namespace BriteNia.Utilities
 			string dir = Path.GetDirectoryName(m_path);
 			if (!String.IsNullOrEmpty(dir))
 				Directory.CreateDirectory(dir);
-			if (!append)
-				File.WriteAllText(m_path, "");
 		}
 
 		internal void Write(string line)

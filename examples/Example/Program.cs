@@ -33,7 +33,7 @@ class Program
 		Console.WriteLine("tomato is phonetized as '{0}'", trans);
 
 		IBabDictionary dict = tts.DictionaryLoad(Path.Combine(dir, "interface.dic"));
-		Console.WriteLine("DictionaryLoad: {0}, AddWordEx: {1}", dict.LastError, dict.AddWordEx("tomahto", trans, BabTtsWordType.BABTTS_WORDTYPE_NOUN));
+		Console.WriteLine("DictionaryLoad: {0}, AddWordEx: {1}", dict.LastError, dict.AddWordEx("tomahto", "#" + trans, BabTtsWordType.BABTTS_WORDTYPE_NOUN));
 		string found;
 		BabTtsWordType type;
 		Console.WriteLine("GetWordTransEx: {0}, '{1}' {2}; {3} entries, saved: {4}", dict.GetWordTransEx("tomahto", out found, out type), found, type, dict.NumEntries, dict.Save());
@@ -61,7 +61,7 @@ class Program
 			Console.WriteLine("BabTTS Write: {0}, {1} bytes", err, new FileInfo(wav).Length);
 			B.BabDictionary bdict = bab.DictionaryLoad(Path.Combine(dir, "babtts.dic"));
 			B.BabTtsWordType btype;
-			Console.WriteLine("BabTTS DictionaryLoad: {0}, AddWordEx: {1}", bdict.LastError, bdict.AddWordEx("tomahto", trans, B.BabTtsWordType.BABTTS_WORDTYPE_NOUN));
+			Console.WriteLine("BabTTS DictionaryLoad: {0}, AddWordEx: {1}", bdict.LastError, bdict.AddWordEx("tomahto", "#" + trans, B.BabTtsWordType.BABTTS_WORDTYPE_NOUN));
 			Console.WriteLine("BabTTS GetWordTransEx: {0}, '{1}' {2}", bdict.GetWordTransEx("tomahto", out found, out btype), found, btype);
 		}
 	}
