@@ -5,6 +5,7 @@ using System.IO;
 using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
+using BriteNia.BabTTSNet;
 using BriteNia.PronunciationEditor;
 using Xunit;
 
@@ -41,9 +42,11 @@ namespace BriteNia.Tests
 		[Fact]
 		public void StartTakesLanguageArgumentThenConfigAndForceOldOption()
 		{
+			WriteFile("PronunciationEditor.ini", "LogDir=%PE_DIR%\\logs\n");
 			PEError err;
 			PECore core = new PECore(out err);
 			Assert.False(err.isError());
+			Assert.True(File.Exists(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "logs", "PronunciationEditor.log")));
 			Assert.Contains("en-US", core.GetLanguageCodes());
 			Assert.Equal("fr-FR", core.FindDefaultLanguage(new string[] { "fr_FR", "-fo" }));
 			Assert.True(core.m_bFORCE_OLD_IMPORTEXPORT);
@@ -79,11 +82,13 @@ namespace BriteNia.Tests
 		}
 
 		[Fact]
-		public void SelectVoiceSavesItAsDefault()
+		public unsafe void SelectVoiceReleasesTheOldEngineAndSavesItAsDefault()
 		{
 			PECore core = Core("USEnglish");
+			object old = typeof(PECore).GetField("m_tts", Private).GetValue(core);
 			Assert.False(core.SelectVoice("Heather").isError());
 			Assert.Equal("Heather", core.GetDefaultVoice());
+			Assert.True(Pointer.Unbox(typeof(BabTTS).GetField("m_tts", Private).GetValue(old)) == null);
 		}
 
 		[Fact]
@@ -183,6 +188,9 @@ namespace BriteNia.Tests
 			Assert.False(core.FinishImportDictman8(entries, conflicts, NoProgress).isError());
 			Assert.Equal("#t @ m eI1 t oU", core.GetDictionaryContents()["tomato"]);
 			Assert.Equal("#p @ t eI1 t oU", core.GetDictionaryContents()["potato"]);
+			core.ScanImportTxtDictman8(file, out entries, out conflicts, out literals, NoProgress);
+			File.Delete(file);
+			Assert.Equal(PEErrorEnum.PE_IMPORTINGERROR, core.FinishImportDictman8(entries, conflicts, NoProgress).Code);
 		}
 
 		[Fact]
@@ -190,12 +198,12 @@ namespace BriteNia.Tests
 		{
 			PECore core = Core("USEnglish");
 			core.UpdateDictionary("tomato", "#t @ m eI1 t oU");
-			string file = WriteFile("old.txt", "tomato\t#t @ m A:1 t oU\nbad line\n\npotato\tpotato\n");
+			string file = WriteFile("old.txt", "tomato\t#t @ m A:1 t oU\nbad line\n\npotato\tpotato\ntomato\t#t @ m A:1 t oU\n");
 			List<PEEntry> entries;
 			Dictionary<string, PEConflict> conflicts;
 			List<string> literals;
 			Assert.False(core.ScanImportTxt(file, out entries, out conflicts, out literals, NoProgress).isError());
-			Assert.Equal(2, entries.Count);
+			Assert.Equal(3, entries.Count);
 			Assert.Equal(new[] { "potato" }, literals.ToArray());
 			Assert.StartsWith("#", entries[1].Transcription);
 			conflicts["tomato"].WhatToDo = PEConflictAction.USEIMPORTED;
@@ -209,6 +217,7 @@ namespace BriteNia.Tests
 		{
 			PECore core = Core("USEnglish");
 			core.UpdateDictionary("tomato", "#t @ m A:1 t oU");
+			core.UpdateDictionary("dots", "...");
 			string txt = Path.Combine(m_dir, "export.dm8.txt"), dic = Path.Combine(m_dir, "EXPORT.DIC");
 			Assert.False(core.ExportTxtDictionaryDictman8(txt).isError());
 			Assert.Contains("tomato", File.ReadAllText(txt));
@@ -221,6 +230,7 @@ namespace BriteNia.Tests
 			Assert.False(core.ScanImportDic(dic, out entries, out conflicts, out literals, NoProgress).isError());
 			core.FinishImport(entries, conflicts, NoProgress);
 			Assert.Equal("#t @ m A:1 t oU", core.GetDictionaryContents()["tomato"]);
+			Assert.Equal("...", core.GetDictionaryContents()["dots"]);
 		}
 
 		[Fact]
@@ -268,6 +278,27 @@ namespace BriteNia.Tests
 			string title = null;
 			WithWindow(w => title = w.Text);
 			Assert.StartsWith("Pronunciation Editor - ", title);
+		}
+
+		[Fact]
+		public void FailedUpdateKeepsTheEntryToCorrect()
+		{
+			List<string> answered = null;
+			bool updated = true, modified = false;
+			WithWindow(w =>
+			{
+				w.GetType().GetMethod("AddNewWord", Private).Invoke(w, null);
+				w.GetType().GetMethod("WordsList_IdleHandler", Private).Invoke(w, new object[] { null, EventArgs.Empty });
+				((RichTextBox)w.GetType().GetField("OriginalWordText", Private).GetValue(w)).Text = "to\tmato";
+				((RichTextBox)w.GetType().GetField("NewPronunciationText", Private).GetValue(w)).Text = "tomato";
+				answered = TestEnvironment.AnswerDialogs(DialogResult.OK);
+				updated = (bool)w.GetType().GetMethod("DoUpdate", Private).Invoke(w, null);
+				modified = (bool)w.GetType().GetField("is_entryModified", Private).GetValue(w);
+				w.GetType().GetField("is_entryModified", Private).SetValue(w, false);
+			});
+			Assert.Single(answered);
+			Assert.False(updated);
+			Assert.True(modified);
 		}
 
 		[Fact]

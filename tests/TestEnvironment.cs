@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
 using System.Threading;
@@ -56,6 +57,34 @@ namespace BriteNia.Tests
 			Assert.True(ui.Join(60000), "the window hangs");
 			if (error != null)
 				throw new Exception("UI thread: " + error.Message, error);
+		}
+
+		/// <summary>
+		/// Answers in turn the modal dialogs (message boxes, file dialogs) that open on the calling UI
+		/// thread, from a timer that their message loop runs; returns the captions answered.
+		/// </summary>
+		internal static List<string> AnswerDialogs(params DialogResult[] answers)
+		{
+			List<string> answered = new List<string>();
+			List<Form> seen = new List<Form>();
+			System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer();
+			timer.Interval = 100;
+			timer.Tick += delegate
+			{
+				foreach (Form dialog in Application.OpenForms)
+				{
+					if (!dialog.Modal || seen.Contains(dialog))
+						continue;
+					seen.Add(dialog);
+					answered.Add(dialog.Text);
+					if (answered.Count == answers.Length)
+						timer.Stop();
+					dialog.DialogResult = answers[answered.Count - 1];
+					return;
+				}
+			};
+			timer.Start();
+			return answered;
 		}
 
 		/// <summary>A fresh empty folder for one test's files.</summary>

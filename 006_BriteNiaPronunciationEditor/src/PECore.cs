@@ -127,7 +127,7 @@ namespace BriteNia.PronunciationEditor
 					logdir = Utilities.FileUtils.ReplaceEnvironment(logdir, thisDir);
 					logdir = logdir.Replace("%THIS%", m_confFile);
 					logdir = logdir.Replace("%THIS_DIR%", thisDir);
-					logdir = logdir.Replace("%PE_DIR%", Path.GetFullPath(Assembly.GetExecutingAssembly().Location));
+					logdir = logdir.Replace("%PE_DIR%", Path.GetDirectoryName(Path.GetFullPath(Assembly.GetExecutingAssembly().Location)));
 					logdir = logdir.Replace('/', '\\');
 				}
 				if(logdir != "")
@@ -496,12 +496,13 @@ namespace BriteNia.PronunciationEditor
 			
 			m_currentVoice = (String)m_currentVoiceList[0];
 
-			// The engine is closed and reinitialised before opening the new voice; InitTTS also
-			// re-subscribes all import handlers on the new BabTTS instance.
+			// The engine is closed, released and reinitialised before opening the new voice;
+			// InitTTS also re-subscribes all import handlers on the new BabTTS instance.
 			error = m_tts.Close();
 			//
 			if( PEError.isTtsError( error ) )
 				return new PEError( PEErrorEnum.PE_BABTTSERROR, error.ToString() + "(Close)" );
+			m_tts.Dispose();
 			//
 			PEError result = InitTTS();
 			if( result.isError() )
@@ -572,13 +573,18 @@ namespace BriteNia.PronunciationEditor
 		/// </summary>
 		internal PEError SelectVoice( String voiceName )
 		{
+			// The previous engine is closed and released before InitTTS creates the new one.
+			BabTtsError error = m_tts.Close();
+			if( PEError.isTtsError( error ) )
+				return new PEError( PEErrorEnum.PE_BABTTSERROR, error.ToString() + "(Close)" );
+			m_tts.Dispose();
 			PEError result = InitTTS();
 			if (result.isError())
 				return result;
 
 			// Open voice with BABTTS_OPENMODE_ALLOW_ENGDICT_UPDATE to be able to export the
 			// dictionary. It is needed to export native eng dictionary format. <PE-DEV>
-			BabTtsError error = m_tts.Open(
+			error = m_tts.Open(
 									 voiceName
 									,BabTtsOpenModes.BABTTS_OPENMODE_ALLOW_ENGDICT_UPDATE
 									);
@@ -588,7 +594,9 @@ namespace BriteNia.PronunciationEditor
 
 			m_currentVoice = voiceName;
 
-			LoadDictionaryData( m_currentLanguage.DirectoryName );
+			result = LoadDictionaryData( m_currentLanguage.DirectoryName );
+			if( result.isError() )
+				return result;
 			PEUtils.AddLineToConfFile( m_confFile, m_currentLanguage.IsoCode + ".DefaultVoice", voiceName );
 			LoadAllPhonemes();
 
@@ -1076,12 +1084,13 @@ namespace BriteNia.PronunciationEditor
 
 				String phoneticTranscriptionToAdd = transcriptionToAdd;
 				// A literal transcription is converted to phonetic form; if that fails the
-				// original text is kept because the returned error is ignored.
+				// original text is kept.
 				if(IsLiteralTranscription(transcriptionToAdd))
 				{
 					literalTranscriptions.Add(transcriptionToAdd);
 					//
-					GetPhoneticTranscription( transcriptionToAdd, out phoneticTranscriptionToAdd );
+					if( GetPhoneticTranscription( transcriptionToAdd, out phoneticTranscriptionToAdd ).isError() )
+						phoneticTranscriptionToAdd = transcriptionToAdd;
 					// maybe we should get better error treatment instead of just ignoring phonetic transcription but keep the orginal
 				}
 
@@ -1228,7 +1237,8 @@ namespace BriteNia.PronunciationEditor
 					if( ! PEError.isTtsError( error2 ) &&
 						phoneticTranscriptionToAdd != currentTranscription )
 					{
-						conflicts.Add( wordToAdd, new PEConflict( wordToAdd, currentTranscription, phoneticTranscriptionToAdd ) );
+						// A word listed twice keeps one conflict, for its last line.
+						conflicts[ wordToAdd ] = new PEConflict( wordToAdd, currentTranscription, phoneticTranscriptionToAdd );
 					}
 
 					entries.Add( new PEEntry( wordToAdd, phoneticTranscriptionToAdd, currentType ) );
@@ -1266,11 +1276,12 @@ namespace BriteNia.PronunciationEditor
 			m_importCtx.checkonly		= false;
 			
 			String filename				= m_importCtx.filename;
-			// The result of the real import is not checked, so this path always reports success.
-			m_currentDictionary.Import(
+			BabTtsError result = m_currentDictionary.Import(
 									filename,
 									BabTtsImportFlags.BABTTSDICT_TEXTFORMAT_DICTMANUTF8 | BabTtsImportFlags.BABTTSDICT_DICTIMPORT_FILE );
 			m_importCtx = null;
+			if( PEError.isTtsError( result ) )
+				return new PEError( PEErrorEnum.PE_IMPORTINGERROR, result.ToString() );
 			return new PEError(PEErrorEnum.PE_NOERROR, "");
 		}
 

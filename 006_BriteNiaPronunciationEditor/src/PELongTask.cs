@@ -130,9 +130,9 @@ namespace BriteNia.PronunciationEditor
 					
 					string extension = Path.GetExtension(this.m_fileName).ToLower();
 					
-					PEError scanError = null;
 					// The extension is compared in lower case, and only these three extensions
-					// reach a scanner.
+					// reach a scanner; any other is reported as an import error.
+					PEError scanError = new PEError(PEErrorEnum.PE_IMPORTINGERROR, "");
 					if(extension == ".dic" || extension == ".ldi")
 					{
 						scanError = this.m_core.ScanImportDic(this.m_fileName, out entriesList, out conflictsList, out invalidEntriesList, this.m_updateProgressDelegate);

@@ -113,6 +113,8 @@ namespace BriteNia.PronunciationEditor
 		<table>
 			<thead>
 				<tr><th>Phoneme</th><th>Example</th></tr>
+			</thead>
+			<tbody>
 ";
 			
 			foreach(KeyValuePair<string, string> phoneme in this.m_phonemesList)
@@ -135,8 +137,10 @@ namespace BriteNia.PronunciationEditor
 ";
 			}
 			phoMap +=
-@"			</thead>
-			<tbody>
+@"			</tbody>
+		</table>
+	</body>
+</html>
 ";
 			this.phoMap.DocumentText = phoMap;
 		}

@@ -544,9 +544,10 @@ namespace BriteNia.PronunciationEditor
 				e.Bounds.X + r1.Width, e.Bounds.Y,
 				e.Bounds.Width - r1.Width,
 				e.Bounds.Height);
-			e.Graphics.DrawString(msg, Font,
-				new SolidBrush(e.ForeColor),
-				r2);  
+			using(SolidBrush brush = new SolidBrush(e.ForeColor))
+				e.Graphics.DrawString(msg, Font,
+					brush,
+					r2);  
 		}
 
 		private void OriginalWordText_Enter(object sender, System.EventArgs e)
@@ -1539,6 +1540,8 @@ namespace BriteNia.PronunciationEditor
 
 			PEError perr = m_core.UpdateDictionary(orgtext, NewPronunciationText.Text);
 			checkAndDisplayError(perr);
+			if(perr.isError())
+				return false;
 			
 			is_entryModified = false;
 			AddWordButton.Enabled = true;
@@ -1563,9 +1566,11 @@ namespace BriteNia.PronunciationEditor
 			bool ans = GUIUtils.AskYesNo(m_resourceManager.GetString("WarningDeleteAllWordsText"), m_resourceManager.GetString("WarningDeleteAllWordsTitle"));
 			if(ans)
 			{
-				PELongTask perr = new PELongTask(m_core, m_resourceManager);
-				perr.Action = PELongTaskEnum.PE_EMPTYDICTIONARY;
-				perr.ShowDialog();
+				using(PELongTask perr = new PELongTask(m_core, m_resourceManager))
+				{
+					perr.Action = PELongTaskEnum.PE_EMPTYDICTIONARY;
+					perr.ShowDialog();
+				}
 				
 				UpdateWordsList("");
 				EmptyTextFields();
