@@ -103,7 +103,8 @@ namespace BriteNia.Tests
 		public void DemoTextSaveAndNewUseTheVoiceCodePageOrUnicode()
 		{
 			string txt = Path.Combine(m_dir, "a.txt"), rtf = Path.Combine(m_dir, "a.rtf"), utf8 = Path.Combine(m_dir, "u.txt");
-			string demo = null, rtfText = null, afterNew = null;
+			string demo = null, rtfText = null, afterNew = null, kept = null;
+			List<string> answered = null;
 			WithWindow(w =>
 			{
 				ChooseVoice(w, "Alice");
@@ -120,12 +121,19 @@ namespace BriteNia.Tests
 				afterNew = w.MainTextBox.Text;
 				w.MainTextBox.LoadFile(rtf, RichTextBoxStreamType.RichText);
 				rtfText = w.MainTextBox.Text;
+				w.MainTextBox.Text = "unsaved";
+				Set(w, "m_currentFileName", "");
+				answered = TestEnvironment.AnswerDialogs(DialogResult.Yes, DialogResult.Cancel);
+				Click(w, "NewToolStripMenuItem_Click");
+				kept = w.MainTextBox.Text;
 			});
 			Assert.Contains("Je lis à voix haute", demo);
 			Assert.Equal(demo, Encoding.GetEncoding(1252).GetString(File.ReadAllBytes(txt)));
 			Assert.Equal(demo, File.ReadAllText(utf8, new UTF8Encoding(false, true)));
 			Assert.Equal("", afterNew);
 			Assert.StartsWith(demo.Replace("\r", "").TrimEnd(), rtfText);
+			Assert.Equal(2, answered.Count);
+			Assert.Equal("unsaved", kept);
 		}
 
 		[Fact]
@@ -136,6 +144,14 @@ namespace BriteNia.Tests
 			{
 				w.MainTextBox.Text = "Title\nHello big world.";
 				words = PlayAndCollectWords(w, ws => false);
+				Assert.False(w.MainTextBox.ReadOnly);
+				BabTTS tts = (BabTTS)Get(Core(w), "m_tts");
+				tts.Speak("One two three four five six.", BabTtsSpeakFlags.BABTTS_ASYNC);
+				List<string> answered = TestEnvironment.AnswerDialogs(DialogResult.OK);
+				Click(w, "PlayButton_Click");
+				tts.Reset();
+				Assert.Single(answered);
+				Assert.Equal(SCControlStates.STATE_STOP, State(w));
 				Assert.False(w.MainTextBox.ReadOnly);
 			});
 			Assert.Equal(new[] { "Title", "Hello", "big", "world" }, words);
@@ -313,6 +329,9 @@ namespace BriteNia.Tests
 			Assert.Equal(font.FontFamily.Name, second.CurrentFont.FontFamily.Name);
 			Assert.Equal(10f, second.CurrentFont.SizeInPoints);
 			Assert.Equal(Color.Black.Name, second.CurrentColor.Name);
+			Color custom = Color.FromArgb(255, 18, 52, 86);
+			new BriteNia.Utilities.IniFileManager(Path.Combine(m_dir, "SpeechCreator.ini")).IniWriteValue("SpeechCreator", "DefaultColor", custom.Name);
+			Assert.Equal(custom.ToArgb(), new SCOptionsManager(m_dir, font, Color.Red).CurrentColor.ToArgb());
 		}
 
 		[Fact]

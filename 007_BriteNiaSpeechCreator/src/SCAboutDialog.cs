@@ -86,7 +86,10 @@ namespace BriteNia.SpeechCreator
 
         private void worker_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
-
+            // A check that threw is listed on top like the other lines.
+            if (e.Error != null) {
+                lb.Items.Insert(0, string.Format("Error:{0}", e.Error.Message));
+            }
         }
 
         private void worker_ProgressChanged(object sender, ProgressChangedEventArgs e)

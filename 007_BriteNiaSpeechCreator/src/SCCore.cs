@@ -230,7 +230,7 @@ namespace BriteNia.SpeechCreator
                 //Select voice according to UI language
                 if (CheckVoice("Heather22k_HQ"))
                 {
-                    selectedVoice = "heather22k_HQ";
+                    selectedVoice = "Heather22k_HQ";
                 }
                 else
                 {

@@ -220,7 +220,7 @@ namespace BriteNia.SpeechCreator
             // 
             // mCancelButton
             // 
-            this.mCancelButton.DialogResult = System.Windows.Forms.DialogResult.Cancel;
+            this.mCancelButton.DialogResult = System.Windows.Forms.DialogResult.None;
             this.mCancelButton.Location = new System.Drawing.Point(119, 84);
             this.mCancelButton.Name = "mCancelButton";
             this.mCancelButton.Size = new System.Drawing.Size(86, 26);

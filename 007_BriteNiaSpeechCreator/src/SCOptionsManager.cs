@@ -152,8 +152,12 @@ namespace BriteNia.SpeechCreator{
 				WriteDefaultValue(m_iniFileManager, "DefaultColor", currentColor.Name);
 			}else{
 				// Color.FromName gives a colour with zero ARGB for an unknown name rather than
-				// throwing.
+				// throwing; a custom colour is stored as its hex ARGB name.
 				m_color = Color.FromName(whiteSpaceColor);
+				int argb;
+				if (!m_color.IsKnownColor && int.TryParse(whiteSpaceColor, System.Globalization.NumberStyles.HexNumber, null, out argb)){
+					m_color = Color.FromArgb(argb);
+				}
 			}
 
 			m_headingDetection = true; //No override

@@ -93,9 +93,9 @@ namespace BriteNia.SpeechCreator
 		
 		internal void NextChunk(){
 			// Call after GetChunkName; skips the size field plus that many bytes to the next chunk
-			// name, e.g. size 26 moves 30 bytes. A padding byte after an odd size is not skipped.
+			// name, e.g. size 26 moves 30 bytes, and the padding byte after an odd size.
 			long chunkLength = reader.ReadUInt32();
-			reader.BaseStream.Seek(chunkLength, SeekOrigin.Current);
+			reader.BaseStream.Seek(chunkLength + (chunkLength & 1), SeekOrigin.Current);
 		}
 		
 		internal long ReadDataLength(){

@@ -173,7 +173,7 @@ namespace BriteNia.SpeechCreator {
                 }
             }
             if (!foundDefaultVoice) {
-                VoiceSelectionComboBox.SelectedValue = VoiceSelectionComboBox.Items[0];
+                VoiceSelectionComboBox.SelectedValue = ((SCVoiceData)VoiceSelectionComboBox.Items[0]).VoiceName;
             }
             
             SetWindowTitle();
@@ -307,6 +307,7 @@ namespace BriteNia.SpeechCreator {
                 SCError error = m_core.Resume();
                 if (error.isError()) {
                     GUIUtils.ShowError(m_resourceManager.GetString(error.Code.ToString()) + ": " + error.Details, m_resourceManager.GetString("Error"));
+                    return;
                 }
             } else if (CurrentState == SCControlStates.STATE_STOP) {
 				string textToSpeak;
@@ -327,6 +328,7 @@ namespace BriteNia.SpeechCreator {
                 SCError error = m_core.Speak(textToSpeak, m_optionsManager.UseTaggedText, m_optionsManager.HeadingDetection);
                 if (error.isError()) {
                     GUIUtils.ShowError(m_resourceManager.GetString(error.Code.ToString()) + ": " + error.Details, m_resourceManager.GetString("Error"));
+                    return;
                 }
             }
             CurrentState = SCControlStates.STATE_PLAYING;
@@ -348,7 +350,8 @@ namespace BriteNia.SpeechCreator {
             // The flag is drawn at its own size at the left and the name fills the rest. For
             // example, a 24 px flag in a 366 px item leaves 342 px for text.
             Rectangle textBounds = new Rectangle(e.Bounds.X + imageBounds.Width, e.Bounds.Y, e.Bounds.Width - imageBounds.Width, e.Bounds.Height);
-            e.Graphics.DrawString(voiceDisplay, Font, new SolidBrush(e.ForeColor), textBounds);
+            using (SolidBrush brush = new SolidBrush(e.ForeColor))
+                e.Graphics.DrawString(voiceDisplay, Font, brush, textBounds);
         }
 
         private void VoiceSelectionComboBox_SelectedIndexChanged(object sender, EventArgs e) {
@@ -425,9 +428,12 @@ namespace BriteNia.SpeechCreator {
         /// </summary>
         internal void SetStop() {
             CurrentState = SCControlStates.STATE_STOP;
+            // As in HighlightText, TextChanged ignores this formatting edit.
+            m_isUpdating = true;
             MainTextBox.Select(m_oldSelectionStart, m_oldSelectionLength);
             MainTextBox.SelectionBackColor = SystemColors.Window;
             MainTextBox.Select(m_currentSelectionStart, m_currentSelectionLength);
+            m_isUpdating = false;
         }
 
         /// <summary>
@@ -519,6 +525,7 @@ namespace BriteNia.SpeechCreator {
                     MainTextBox.LoadFile(file, RichTextBoxStreamType.RichText);
             		} catch(Exception ioex) {
             			GUIUtils.ShowError(m_resourceManager.GetString("ErrorLoadingRtfFile") + ": " + ioex.Message, m_resourceManager.GetString("Error"));
+            			return; // the document and its file name stay as they were
             		}
             	} else {
     			// text stream
@@ -549,14 +556,14 @@ namespace BriteNia.SpeechCreator {
         }
 
         /// <summary>
-        /// Returns false only when the user cancels. Callers must then abort the action.
+        /// Returns false when the user cancels or the text was not saved. Callers must then abort the action.
         /// </summary>
         private bool AskSaveCurrent() {
             if (m_needsSaving) {
                 DialogResult result = GUIUtils.AskYesNoCancel(m_resourceManager.GetString("AskSaving"), m_resourceManager.GetString("AskSavingCaption"));
                 if (result == DialogResult.Yes) {
                     SaveOrSaveAs();
-                    return true;
+                    return !m_needsSaving; // false when Save As was cancelled
                 } else if (result == DialogResult.No) {
                     return true;
                 } else if (result == DialogResult.Cancel) {
