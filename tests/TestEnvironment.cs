@@ -66,16 +66,14 @@ namespace BriteNia.Tests
 		internal static List<string> AnswerDialogs(params DialogResult[] answers)
 		{
 			List<string> answered = new List<string>();
-			List<Form> seen = new List<Form>();
 			System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer();
 			timer.Interval = 100;
 			timer.Tick += delegate
 			{
 				foreach (Form dialog in Application.OpenForms)
 				{
-					if (!dialog.Modal || seen.Contains(dialog))
+					if (!dialog.Modal || dialog.DialogResult != DialogResult.None)
 						continue;
-					seen.Add(dialog);
 					answered.Add(dialog.Text);
 					if (answered.Count == answers.Length)
 						timer.Stop();

@@ -73,6 +73,9 @@ namespace BriteNia.PronunciationEditor
 			// The install directory is everything before the last backslash of the engine DLL
 			// path; a path without a backslash would make Substring throw.
 			m_installDir       = BabTTSNet.Helpers.AcaTTSPath.Substring(0, BabTTSNet.Helpers.AcaTTSPath.LastIndexOf("\\"));
+			// A previous engine, closed by the caller, is released before the new one is created.
+			if( m_tts != null )
+				m_tts.Dispose();
 			try
 			{
 				m_tts = new BabTTS( );
@@ -502,7 +505,6 @@ namespace BriteNia.PronunciationEditor
 			//
 			if( PEError.isTtsError( error ) )
 				return new PEError( PEErrorEnum.PE_BABTTSERROR, error.ToString() + "(Close)" );
-			m_tts.Dispose();
 			//
 			PEError result = InitTTS();
 			if( result.isError() )
@@ -573,11 +575,10 @@ namespace BriteNia.PronunciationEditor
 		/// </summary>
 		internal PEError SelectVoice( String voiceName )
 		{
-			// The previous engine is closed and released before InitTTS creates the new one.
+			// The previous engine is closed here; InitTTS releases it and creates the new one.
 			BabTtsError error = m_tts.Close();
 			if( PEError.isTtsError( error ) )
 				return new PEError( PEErrorEnum.PE_BABTTSERROR, error.ToString() + "(Close)" );
-			m_tts.Dispose();
 			PEError result = InitTTS();
 			if (result.isError())
 				return result;
