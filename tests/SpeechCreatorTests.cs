@@ -265,13 +265,13 @@ namespace BriteNia.Tests
 					about.Show();
 					WindowsFormsSynchronizationContext.AutoInstall = false;
 					SynchronizationContext.SetSynchronizationContext(new ControlContext(about));
-					Call(about, "label3_Click", null, EventArgs.Empty);
-					Call(about, "label3_MouseDoubleClick", null, new MouseEventArgs(MouseButtons.Right, 2, 0, 0, 0));
+					Call(about, "LogoLabel_Click", null, EventArgs.Empty);
+					Call(about, "LogoLabel_MouseDoubleClick", null, new MouseEventArgs(MouseButtons.Right, 2, 0, 0, 0));
 					WindowsFormsSynchronizationContext.AutoInstall = true;
 					System.ComponentModel.BackgroundWorker worker = (System.ComponentModel.BackgroundWorker)Get(about, "worker");
 					Assert.True(PumpUntil(() => !worker.IsBusy, 30000), "voice check did not end");
 					Application.DoEvents();
-					foreach (object item in ((ListBox)Get(about, "lb")).Items)
+					foreach (object item in ((ListBox)Get(about, "voiceCheckList")).Items)
 						lines.Add((string)item);
 				}
 			});

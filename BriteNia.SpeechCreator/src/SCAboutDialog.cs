@@ -11,9 +11,9 @@ namespace BriteNia.SpeechCreator
     public class SCAboutDialog : Form
     {
         private BriteNia.Utilities.TextResourceManager m_resourceManager;
-        private ListBox lb;
+        private ListBox voiceCheckList;
         private IContainer components;
-        private Label label3;
+        private Label LogoLabel;
         private Button CloseButton;
         private LinkLabel UrlLabel;
         private Label CopyrightLabel;
@@ -39,7 +39,7 @@ namespace BriteNia.SpeechCreator
             Process.Start(this.UrlLabel.Text);
         }
 
-        private void OKButton_Click(object sender, EventArgs e)
+        private void CloseButton_Click(object sender, EventArgs e)
         {
             Close();
         }
@@ -49,7 +49,7 @@ namespace BriteNia.SpeechCreator
 
         }
 
-        private void label3_Click(object sender, EventArgs e)
+        private void LogoLabel_Click(object sender, EventArgs e)
         {
             // Mono throws when the host has no URL opener; the right double-click must still reach its handler.
             try {
@@ -63,7 +63,7 @@ namespace BriteNia.SpeechCreator
             CopyrightLabel.Text = CopyrightLabel.Text.Replace("{year}", DateTime.Now.Year.ToString());
         }
 
-        private void label3_MouseDoubleClick(object sender, MouseEventArgs e)
+        private void LogoLabel_MouseDoubleClick(object sender, MouseEventArgs e)
         {
             // Only a right-button double-click starts the voice check.
             if (e.Button == MouseButtons.Right && e.Clicks == 2) {
@@ -72,13 +72,13 @@ namespace BriteNia.SpeechCreator
                 worker.RunWorkerCompleted += new RunWorkerCompletedEventHandler(worker_RunWorkerCompleted);
                 worker.WorkerReportsProgress = true;
 
-                lb = new ListBox();
-                lb.Font = new Font(FontFamily.GenericMonospace, 8.5f);
-                lb.Location = new Point(10, 10);
+                voiceCheckList = new ListBox();
+                voiceCheckList.Font = new Font(FontFamily.GenericMonospace, 8.5f);
+                voiceCheckList.Location = new Point(10, 10);
                 // The list covers nearly the whole form and hides the normal About content.
-                lb.Size = new Size(this.Size.Width - 20, this.Size.Height - 30);
-                this.Controls.Add(lb);
-                lb.BringToFront();
+                voiceCheckList.Size = new Size(this.Size.Width - 20, this.Size.Height - 30);
+                this.Controls.Add(voiceCheckList);
+                voiceCheckList.BringToFront();
 
                 worker.RunWorkerAsync();
             }
@@ -88,21 +88,21 @@ namespace BriteNia.SpeechCreator
         {
             // A check that threw is listed on top like the other lines.
             if (e.Error != null) {
-                lb.Items.Insert(0, string.Format("Error:{0}", e.Error.Message));
+                voiceCheckList.Items.Insert(0, string.Format("Error:{0}", e.Error.Message));
             }
         }
 
         private void worker_ProgressChanged(object sender, ProgressChangedEventArgs e)
         {
-            // ProgressChanged runs on the thread that started the worker, so lb can be changed
+            // ProgressChanged runs on the thread that started the worker, so voiceCheckList can be changed
             // here. Inserting at index 0 puts the newest line on top.
-            lb.Items.Insert(0, (string)e.UserState);
+            voiceCheckList.Items.Insert(0, (string)e.UserState);
         }
 
         private void worker_DoWork(object sender, DoWorkEventArgs e)
         {       
-            BabTTS bab = new BabTTS();
-            string[] smy = bab.VoiceList;
+            BabTTS tts = new BabTTS();
+            string[] voices = tts.VoiceList;
 
             string tempPath = Path.GetTempPath();
             string outFile;
@@ -111,23 +111,23 @@ namespace BriteNia.SpeechCreator
             int voiceCount = 0;
             int errorCount = 0;
 
-            foreach (string voice in smy) {
+            foreach (string voice in voices) {
                 long fileSize = 0;
                 // Each voice writes to a temp file named after it, so a later run overwrites the
                 // earlier output.
                 outFile = Path.Combine(tempPath, voice + ".wav");
 
-                error = bab.Open(voice, BabTtsOpenModes.BabTts_MaximalResources);
+                error = tts.Open(voice, BabTtsOpenModes.BabTts_MaximalResources);
                 if (error != BabTtsError.E_BABTTS_NOERROR) {
                     errorCount++;
                     // Progress counts only passed voices, so with 3 of 4 passed it reads 75. With
                     // no voices the loop never runs, so no division by zero occurs.
-                    worker.ReportProgress(100 * voiceCount / smy.Length, string.Format("Open:{0} error", voice));
+                    worker.ReportProgress(100 * voiceCount / voices.Length, string.Format("Open:{0} error", voice));
                 } else {
-                    error = bab.Write("#ACA#EVAL#", outFile, BabTtsWriteFlags.WR_EXTENDED_ERR_REPORTING);
+                    error = tts.Write("#ACA#EVAL#", outFile, BabTtsWriteFlags.WR_EXTENDED_ERR_REPORTING);
                     if (error != BabTtsError.E_BABTTS_NOERROR) {
                         errorCount++;
-                        worker.ReportProgress(100 * voiceCount / smy.Length, string.Format("Write:{0} to {1} error", voice, outFile));
+                        worker.ReportProgress(100 * voiceCount / voices.Length, string.Format("Write:{0} to {1} error", voice, outFile));
                     } else {
                         fileSize = new FileInfo(outFile).Length;
                         totalFileSize += fileSize;
@@ -135,7 +135,7 @@ namespace BriteNia.SpeechCreator
                         // reported no error.
                         if (fileSize <= 128) {
                             errorCount++;
-                            worker.ReportProgress(100 * voiceCount / smy.Length, string.Format("Shortfile:{0} {1} bytes", voice, fileSize));
+                            worker.ReportProgress(100 * voiceCount / voices.Length, string.Format("Shortfile:{0} {1} bytes", voice, fileSize));
                         } else {
                             voiceCount++;
                         }
@@ -145,7 +145,7 @@ namespace BriteNia.SpeechCreator
                 // One summary line per voice, whatever the outcome. {3}/{4} shows passed voices
                 // over total, e.g. "  2/5". Err shows the last error code, and Len stays 0 if no
                 // file was measured.
-                worker.ReportProgress(100 * voiceCount / smy.Length, string.Format("Voice:{0,14} Len:{1,6} {3,3}/{4} Err:{2}", voice, fileSize, error, voiceCount, smy.Length));
+                worker.ReportProgress(100 * voiceCount / voices.Length, string.Format("Voice:{0,14} Len:{1,6} {3,3}/{4} Err:{2}", voice, fileSize, error, voiceCount, voices.Length));
             }
             
         }
@@ -160,7 +160,7 @@ namespace BriteNia.SpeechCreator
 
         private void InitializeComponent()
         {
-            this.label3 = new Label();
+            this.LogoLabel = new Label();
             this.CloseButton = new Button();
             this.UrlLabel = new LinkLabel();
             this.CopyrightLabel = new Label();
@@ -169,18 +169,18 @@ namespace BriteNia.SpeechCreator
             this.versionLabel = new Label();
             this.SuspendLayout();
             // 
-            // label3
+            // LogoLabel
             // 
-            this.label3.BorderStyle = BorderStyle.Fixed3D;
-            this.label3.Cursor = Cursors.Hand;
-            this.label3.Image = global::BriteNia.SpeechCreator.Properties.Resources.welderia_logo;
-            this.label3.ImeMode = ImeMode.NoControl;
-            this.label3.Location = new Point(55, 36);
-            this.label3.Name = "label3";
-            this.label3.Size = new Size(200, 65);
-            this.label3.TabIndex = 1;
-            this.label3.Click += new EventHandler(this.label3_Click);
-            this.label3.MouseDoubleClick += new MouseEventHandler(this.label3_MouseDoubleClick);
+            this.LogoLabel.BorderStyle = BorderStyle.Fixed3D;
+            this.LogoLabel.Cursor = Cursors.Hand;
+            this.LogoLabel.Image = global::BriteNia.SpeechCreator.Properties.Resources.welderia_logo;
+            this.LogoLabel.ImeMode = ImeMode.NoControl;
+            this.LogoLabel.Location = new Point(55, 36);
+            this.LogoLabel.Name = "LogoLabel";
+            this.LogoLabel.Size = new Size(200, 65);
+            this.LogoLabel.TabIndex = 1;
+            this.LogoLabel.Click += new EventHandler(this.LogoLabel_Click);
+            this.LogoLabel.MouseDoubleClick += new MouseEventHandler(this.LogoLabel_MouseDoubleClick);
             // 
             // CloseButton
             // 
@@ -192,7 +192,7 @@ namespace BriteNia.SpeechCreator
             this.CloseButton.TabIndex = 0;
             this.CloseButton.Text = "&Close";
             this.CloseButton.UseVisualStyleBackColor = true;
-            this.CloseButton.Click += new EventHandler(this.OKButton_Click);
+            this.CloseButton.Click += new EventHandler(this.CloseButton_Click);
             // 
             // UrlLabel
             // 
@@ -253,7 +253,7 @@ namespace BriteNia.SpeechCreator
             this.ClientSize = new Size(469, 189);
             this.Controls.Add(this.versionLabel);
             this.Controls.Add(this.AboutLameLabel);
-            this.Controls.Add(this.label3);
+            this.Controls.Add(this.LogoLabel);
             this.Controls.Add(this.CloseButton);
             this.Controls.Add(this.UrlLabel);
             this.Controls.Add(this.CopyrightLabel);
