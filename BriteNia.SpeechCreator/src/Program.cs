@@ -8,7 +8,7 @@ namespace BriteNia.SpeechCreator
 {
     static class Program
     {
-        static Mutex m;
+        static Mutex instanceMutex;
         static FileStream lockFile;
 
         [STAThread]
@@ -20,7 +20,7 @@ namespace BriteNia.SpeechCreator
             Directory.SetCurrentDirectory(Path.GetDirectoryName(Application.ExecutablePath));
             bool createdNew;
             // check if another instance is already running
-            m = new Mutex(true, "SpeechCreator.exe", out createdNew);
+            instanceMutex = new Mutex(true, "SpeechCreator.exe", out createdNew);
             // Mono's named mutexes are not seen by other processes; a locked file is.
             lockFile = new FileStream(Path.Combine(Path.GetTempPath(), "SpeechCreator.exe.lock"), FileMode.OpenOrCreate);
             try { lockFile.Lock(0, 1); } catch (IOException) { createdNew = false; }
@@ -39,7 +39,7 @@ namespace BriteNia.SpeechCreator
             Application.Run(new SCWindow());
             // Keeps the mutex reachable until the window closes, so the garbage collector cannot
             // release it early and let a second copy start.
-            GC.KeepAlive(m);
+            GC.KeepAlive(instanceMutex);
         }
 
         static void Application_ThreadException(object sender, ThreadExceptionEventArgs e) 

@@ -106,7 +106,7 @@ namespace BriteNia.SpeechCreator
         /// Starting the worker here rather than in the constructor means progress updates and the
         /// final Close reach a form that is already visible.
         /// </summary>
-        private void PELongTask_Shown(object sender, System.EventArgs e)
+        private void SCLongTask_Shown(object sender, System.EventArgs e)
         {
             //lauch the task
             m_backgroundWorker.RunWorkerAsync();
@@ -116,11 +116,11 @@ namespace BriteNia.SpeechCreator
         private void m_backgroundWorker_ProgressChanged(object sender, System.ComponentModel.ProgressChangedEventArgs e)
         {
             int value = e.ProgressPercentage;
-            string s = (string)e.UserState;
+            string progressText = (string)e.UserState;
             // Value must lie within the bar's Minimum..Maximum range, 0..100 by default, or the
             // setter throws.
             ProgressBar.Value = value;
-            ProgressLabel.Text = s;
+            ProgressLabel.Text = progressText;
         }
 
         internal void setParameters(string textToExport, string fileName, int bitRate, bool useTaggedText, bool automaticHeadingDetection)
@@ -245,7 +245,7 @@ namespace BriteNia.SpeechCreator
             this.ShowIcon = false;
             this.StartPosition = System.Windows.Forms.FormStartPosition.CenterParent;
             this.Text = "SCLongTask";
-            this.Shown += new System.EventHandler(this.PELongTask_Shown);
+            this.Shown += new System.EventHandler(this.SCLongTask_Shown);
             this.ResumeLayout(false);
             this.PerformLayout();
 

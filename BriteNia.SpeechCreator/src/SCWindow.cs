@@ -148,7 +148,7 @@ namespace BriteNia.SpeechCreator {
                 sCVoiceDataBindingSource.Add(voiceData);
             }
             
-            SCError error2 = m_core.ChangeVoice(initialVoice);
+            SCError voiceError = m_core.ChangeVoice(initialVoice);
             
             // NumericUpDown throws when the value is outside 33..300. The exception is swallowed,
             // leaving the previous rate shown. Setting Value also raises ValueChanged, which
@@ -158,8 +158,8 @@ namespace BriteNia.SpeechCreator {
             } catch(Exception) {
             }
             
-            if (error2.isError()) {
-                GUIUtils.ShowError(m_resourceManager.GetString(error2.Code.ToString()), m_resourceManager.GetString("Error"));
+            if (voiceError.isError()) {
+                GUIUtils.ShowError(m_resourceManager.GetString(voiceError.Code.ToString()), m_resourceManager.GetString("Error"));
                 Environment.Exit(-1);
             }
 
@@ -847,12 +847,12 @@ namespace BriteNia.SpeechCreator {
 
             // toolPath and toolDir are relative here, either the default "." or the result of
             // LocateExecutableFile. They are joined to the core directory to form absolute paths.
-            string ourFullPath = m_core.CurrentDirectory + "\\" + toolPath;
+            string toolFullPath = m_core.CurrentDirectory + "\\" + toolPath;
             string workingDirectory = m_core.CurrentDirectory + "\\" + toolDir;
 
             // reloadVoice is handed to the executor as a callback. It marshals to the UI thread
             // when called from another thread.
-            var toolExecutor = new SCToolExecutor(ourFullPath, parameters, workingDirectory, reloadVoice);
+            var toolExecutor = new SCToolExecutor(toolFullPath, parameters, workingDirectory, reloadVoice);
             toolExecutor.start();
         }
 
@@ -924,8 +924,8 @@ namespace BriteNia.SpeechCreator {
             int textLength = MainTextBox.TextLength;
             // Progress reaches 50 when position equals the text length. For example, position 400
             // of 1000 characters gives 0.4 * 50 = 20, shown as "20%".
-            double d1 = ( (double)position / (double)textLength)  * 50.0;
-            int percentage = (int) System.Math.Round ( d1 );
+            double exactPercentage = ( (double)position / (double)textLength)  * 50.0;
+            int percentage = (int) System.Math.Round ( exactPercentage );
             string msg = percentage.ToString() + "%";
             m_exportMP3Task.m_updateProgressDelegate(percentage, msg);
             return m_exportMP3Task.CancellationPending;
