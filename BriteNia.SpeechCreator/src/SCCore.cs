@@ -139,7 +139,7 @@ namespace BriteNia.SpeechCreator
 
         /// <summary>
         /// Loading of voice List and data
-        /// to acheive faster loading when instancinating _SCWindow.
+        /// to acheive faster loading when instancinating SCWindow.
         /// </summary>
         internal List<SCVoiceData> LoadVoiceData()
         {
@@ -281,8 +281,8 @@ namespace BriteNia.SpeechCreator
 
             // The new voice is validated before the engine is closed, so an unknown name returns
             // SC_VOICEOPENERROR while the current engine is still open.
-            BabTtsError getVoiceInfo = BabTTS.GetVoiceInfoEx(selectedVoice, out infoEx);
-            if (SCError.isTtsError(getVoiceInfo))
+            BabTtsError infoError = BabTTS.GetVoiceInfoEx(selectedVoice, out infoEx);
+            if (SCError.isTtsError(infoError))
             {
                 return new SCError(SCErrorEnum.SC_VOICEOPENERROR, "");
             }
@@ -541,8 +541,8 @@ namespace BriteNia.SpeechCreator
 
         private string GetRandomString()
         {
-            int num = m_random.Next(100);
-            return "" + num;
+            int randomNumber = m_random.Next(100);
+            return "" + randomNumber;
         }
 
     }

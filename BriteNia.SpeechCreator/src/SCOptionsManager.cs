@@ -146,16 +146,16 @@ namespace BriteNia.SpeechCreator{
 				m_font = new System.Drawing.Font(fontFamily, size, GraphicsUnit.Point);			
 			}
 			
-			string whiteSpaceColor = ReadDefaultValue(m_iniFileManager, "DefaultColor");
-			if (whiteSpaceColor == ""){
+			string colorName = ReadDefaultValue(m_iniFileManager, "DefaultColor");
+			if (colorName == ""){
 				m_color = currentColor;
 				WriteDefaultValue(m_iniFileManager, "DefaultColor", currentColor.Name);
 			}else{
 				// Color.FromName gives a colour with zero ARGB for an unknown name rather than
 				// throwing; a custom colour is stored as its hex ARGB name.
-				m_color = Color.FromName(whiteSpaceColor);
+				m_color = Color.FromName(colorName);
 				int argb;
-				if (!m_color.IsKnownColor && int.TryParse(whiteSpaceColor, System.Globalization.NumberStyles.HexNumber, null, out argb)){
+				if (!m_color.IsKnownColor && int.TryParse(colorName, System.Globalization.NumberStyles.HexNumber, null, out argb)){
 					m_color = Color.FromArgb(argb);
 				}
 			}

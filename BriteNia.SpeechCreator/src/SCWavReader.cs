@@ -61,18 +61,18 @@ namespace BriteNia.SpeechCreator
 		public SCWavFmtHeader ReadFormatHeader(){
 			// Reads exactly 16 bytes past the chunk size; a larger fmt chunk leaves its extra
 			// bytes unread.
-			SCWavFmtHeader aFmt;
+			SCWavFmtHeader fmtHeader;
 			// return the fields of the chunk: LENGTH, CompressionCode, nbChannels, SampleRate,
 			// AvgBytesPerSec, BlockAlign, bits per sample
-			aFmt.dwChunkSize = reader.ReadUInt32();
-			aFmt.wCompressionCode = reader.ReadUInt16();
-			aFmt.wChannels = reader.ReadUInt16();
-			aFmt.dwSampleRate = reader.ReadUInt32();
-			aFmt.dwAvgBytesPerSec = reader.ReadUInt32();
-			aFmt.wBlockAlign = reader.ReadUInt16();
-			aFmt.wBitsPerSample = reader.ReadUInt16();
+			fmtHeader.dwChunkSize = reader.ReadUInt32();
+			fmtHeader.wCompressionCode = reader.ReadUInt16();
+			fmtHeader.wChannels = reader.ReadUInt16();
+			fmtHeader.dwSampleRate = reader.ReadUInt32();
+			fmtHeader.dwAvgBytesPerSec = reader.ReadUInt32();
+			fmtHeader.wBlockAlign = reader.ReadUInt16();
+			fmtHeader.wBitsPerSample = reader.ReadUInt16();
 			
-			return aFmt;
+			return fmtHeader;
 		}
 		
 		/// <summary>
