@@ -30,7 +30,7 @@ namespace BriteNia.SpeechCreator{
 			set{
 				m_defaultVoice = value;
 				// write the new value in the INI file
-				bool ok = WriteDefaultValue(m_iniFileManager, "DefaultVoice", m_defaultVoice);
+				WriteDefaultValue(m_iniFileManager, "DefaultVoice", m_defaultVoice);
 			}
 		}
 		
@@ -50,7 +50,7 @@ namespace BriteNia.SpeechCreator{
 					// Personal folder and store that fallback so later reads agree.
 					if (!Directory.Exists(m_defaultOutputDir)){
 						m_defaultOutputDir = Environment.GetFolderPath(Environment.SpecialFolder.Personal);
-						bool ok = WriteDefaultValue(m_iniFileManager, "OutputDir", m_defaultOutputDir);
+						WriteDefaultValue(m_iniFileManager, "OutputDir", m_defaultOutputDir);
 					}
 				}
 				return m_defaultOutputDir; 
@@ -63,7 +63,7 @@ namespace BriteNia.SpeechCreator{
 					m_defaultOutputDir = Environment.GetFolderPath(Environment.SpecialFolder.Personal);
 				}
 				// write the new value in the INI file
-				bool ok = WriteDefaultValue(m_iniFileManager, "OutputDir", m_defaultOutputDir);
+				WriteDefaultValue(m_iniFileManager, "OutputDir", m_defaultOutputDir);
 			}
 		}
 		
@@ -209,7 +209,7 @@ namespace BriteNia.SpeechCreator{
 		
 		internal void SetToolDir(string toolDirKey, string toolDirValue){
 			// The cache is updated even if the INI write fails.
-			bool ok = WriteDefaultValue(m_iniFileManager, toolDirKey, toolDirValue);
+			WriteDefaultValue(m_iniFileManager, toolDirKey, toolDirValue);
 			this.m_toolsDirs[toolDirKey] = toolDirValue;
 		}
 		
@@ -255,8 +255,7 @@ namespace BriteNia.SpeechCreator{
 		/// <param name="key"></param>
 		/// <param name="defaultValue"></param>
 		private bool WriteDefaultValue(IniFileManager iniFileManager, string key, string defaultValue){
-			bool success = iniFileManager.IniWriteValue("SpeechCreator", key, defaultValue);
-			return success;
+			return iniFileManager.IniWriteValue("SpeechCreator", key, defaultValue);
 		}
 		
 

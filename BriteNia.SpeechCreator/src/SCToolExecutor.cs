@@ -45,7 +45,6 @@ namespace BriteNia.SpeechCreator{
 				using (Process process = Process.Start(psi))
 				{
 					process.WaitForExit();
-					int processResult = process.ExitCode;
 				}
 			}
 			catch (Exception )

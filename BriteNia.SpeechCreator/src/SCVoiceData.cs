@@ -81,8 +81,7 @@ namespace BriteNia.SpeechCreator{
 			try{
 				// Icon path is LanguagePath + LanguageCode + ".16.png" with no separator added, so
 				// LanguagePath must end with one.
-				Bitmap bitmap = new Bitmap(info.LanguagePath + info.LanguageCode +".16.png");
-				m_flagImage = bitmap;
+				m_flagImage = new Bitmap(info.LanguagePath + info.LanguageCode +".16.png");
 			}catch(Exception){
 				m_flagImage = null;
 			}

@@ -101,8 +101,7 @@ namespace BriteNia.SpeechCreator
 		internal long ReadDataLength(){
 			//Note that this is separated from NextChunk() because it must be called only at the
 			//moment, when next chunk's name="data".
-			long dataLength = reader.ReadUInt32();
-			return dataLength;
+			return reader.ReadUInt32();
 		}
 
 		/// <summary>
@@ -113,8 +112,7 @@ namespace BriteNia.SpeechCreator
 		internal byte[] getSamples(int numBytes){
 			// Returns fewer bytes than requested if the file ends early, so callers should check
 			// the array length.
-			byte[] result = reader.ReadBytes(numBytes);
-			return result;
+			return reader.ReadBytes(numBytes);
 		}
 	}
 }
