@@ -430,7 +430,7 @@ namespace BriteNia.SpeechCreator
                     }
                     
                     //Check if the line is a text and not empty
-                    if (!trimmedLine.EndsWith(".".ToString()))
+                    if (!trimmedLine.EndsWith("."))
                     {
                         //Add period to detect heading
                         if (trimmedLine.Length > 0)

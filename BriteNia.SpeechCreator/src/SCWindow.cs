@@ -924,7 +924,7 @@ namespace BriteNia.SpeechCreator {
             int textLength = MainTextBox.TextLength;
             // Progress reaches 50 when position equals the text length. For example, position 400
             // of 1000 characters gives 0.4 * 50 = 20, shown as "20%".
-            double exactPercentage = ( (double)position / (double)textLength)  * 50.0;
+            double exactPercentage = ( (double)position / textLength)  * 50.0;
             int percentage = (int) System.Math.Round ( exactPercentage );
             string msg = percentage.ToString() + "%";
             m_exportMP3Task.m_updateProgressDelegate(percentage, msg);
