@@ -10,10 +10,10 @@ namespace BriteNia.SpeechCreator
         SCErrorEnum code;
         string details;
 
-        public SCError(SCErrorEnum c, string d) 
+        public SCError(SCErrorEnum errorCode, string errorDetails) 
         {
-            code = c;
-            details = d;
+            code = errorCode;
+            details = errorDetails;
         }
 
         public SCErrorEnum Code
