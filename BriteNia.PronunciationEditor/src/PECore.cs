@@ -368,9 +368,9 @@ namespace BriteNia.PronunciationEditor
 			Console.WriteLine("Progress {0}/{1}", entry, total );
 			if( total > 0 )
 			{
-				double double_value = ((double)entry)/((double)total);
-				int int_value = (int)(double_value*100.0);
-				m_importCtx.updateProgressDelegate( int_value, entry.ToString()+"/"+total.ToString() );
+				double fraction = ((double)entry)/((double)total);
+				int percent = (int)(fraction*100.0);
+				m_importCtx.updateProgressDelegate( percent, entry.ToString()+"/"+total.ToString() );
 			}
 			// Progress is printed and forwarded to the UI delegate; the delegate must be set in
 			// m_importCtx before any import starts. A zero total skips the percentage to avoid
@@ -426,10 +426,10 @@ namespace BriteNia.PronunciationEditor
 					return new PEError( PEErrorEnum.PE_DICT_NOTLOADED, "" );
 				}
 
-				BabTtsError err2 = m_currentDictionary.Save();
-				if( PEError.isTtsError( err2 ) )
+				BabTtsError saveError = m_currentDictionary.Save();
+				if( PEError.isTtsError( saveError ) )
 				{
-					m_logger.AddErrorMessage("PECore::LoadDictionaryData: Error calling DictionarySave: "+err2 );
+					m_logger.AddErrorMessage("PECore::LoadDictionaryData: Error calling DictionarySave: "+saveError );
 					return new PEError( PEErrorEnum.PE_DICT_SAVEERROR, "" );
 				}
 			}
@@ -741,9 +741,9 @@ namespace BriteNia.PronunciationEditor
 				// example: 95 of 100 shows 95 percent.
 				if(progress % 10 == 0)
 				{	
-					double double_value = ((double)progress)/((double)total);
-					int int_value = (int)(double_value*100.0);
-					updateProgressDelegate( int_value, progress.ToString()+"/"+total.ToString() );
+					double fraction = ((double)progress)/((double)total);
+					int percent = (int)(fraction*100.0);
+					updateProgressDelegate( percent, progress.ToString()+"/"+total.ToString() );
 				}
 
 				err = m_currentDictionary.RemoveWord( entry );
@@ -1098,10 +1098,10 @@ namespace BriteNia.PronunciationEditor
 				/* Conflict check */
 				String currentTranscription;
 				BabTtsWordType currentType;
-				BabTtsError err2 = m_currentDictionary.GetWordTrans( wordToAdd, out currentTranscription, out currentType );
+				BabTtsError lookupError = m_currentDictionary.GetWordTrans( wordToAdd, out currentTranscription, out currentType );
 				// Conflicts are recorded only for words already present with a different
 				// transcription; a repeated word in the import file makes Add throw.
-				if( ! PEError.isTtsError( err2 ) &&
+				if( ! PEError.isTtsError( lookupError ) &&
 					phoneticTranscriptionToAdd != currentTranscription )
 				{
 					conflicts.Add( wordToAdd, new PEConflict( wordToAdd, currentTranscription, phoneticTranscriptionToAdd ) );
@@ -1234,8 +1234,8 @@ namespace BriteNia.PronunciationEditor
 					/* Conflict check */
 					String currentTranscription;
 					BabTtsWordType currentType = BabTtsWordType.BABTTS_WORDTYPE_UNKNOWN;
-					BabTtsError error2 = m_currentDictionary.GetWordTrans( wordToAdd, out currentTranscription, out currentType );
-					if( ! PEError.isTtsError( error2 ) &&
+					BabTtsError lookupError = m_currentDictionary.GetWordTrans( wordToAdd, out currentTranscription, out currentType );
+					if( ! PEError.isTtsError( lookupError ) &&
 						phoneticTranscriptionToAdd != currentTranscription )
 					{
 						// A word listed twice keeps one conflict, for its last line.
@@ -1298,9 +1298,9 @@ namespace BriteNia.PronunciationEditor
 				entryIndex++;
 				if(entryIndex % 10 == 0)
 				{
-					double double_value = ((double)entryIndex)/((double)total);
-					int int_value = (int)(double_value*100.0);
-					updateProgressDelegate( int_value, entryIndex.ToString()+"/"+total.ToString() );
+					double fraction = ((double)entryIndex)/((double)total);
+					int percent = (int)(fraction*100.0);
+					updateProgressDelegate( percent, entryIndex.ToString()+"/"+total.ToString() );
 				}
 
 				String word = entry.Word;
