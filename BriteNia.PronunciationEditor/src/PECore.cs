@@ -380,7 +380,6 @@ namespace BriteNia.PronunciationEditor
 
 		private PEError LoadDictionaryData( String language )
 		{
-			String lang = language;
 			String dictDefs = m_tts.DictDefList;
 			BabDictionaries dictionaries = m_tts.Dictionaries;
 
@@ -389,7 +388,7 @@ namespace BriteNia.PronunciationEditor
 			{
 				// Matches by file name suffix, so the first loaded dictionary ending in
 				// "<lang>.dic" becomes current and its name becomes the default save target.
-				if( dict.Info.Filename.EndsWith( lang+".dic" ) )
+				if( dict.Info.Filename.EndsWith( language+".dic" ) )
 				{
 					foundDictDef = true;
 					m_currentDictionary = dict;
@@ -415,7 +414,7 @@ namespace BriteNia.PronunciationEditor
 				// The language dictionary is expected next to the voice's default dictionary; for
 				// language "xx" and a default in D:\dicts it loads D:\dicts\xx.dic and saves it at
 				// once so the file exists.
-				String strWordDictPath = strDPath + "\\" + lang + ".dic";
+				String strWordDictPath = strDPath + "\\" + language + ".dic";
 
 
 				m_currentDictionary = m_tts.DictionaryLoad( strWordDictPath );
@@ -773,7 +772,7 @@ namespace BriteNia.PronunciationEditor
 			// Code -20 from GetWordTrans is treated as "word not found", so the word is added as
 			// NEW with an empty old transcription; success means an update that keeps the stored
 			// word type; any other code aborts without touching history.
-			bool new_word = ((int)error == -20); /* TTS_ERROR_NLP_DICT_WORD_NOT_FOUND */
+			bool new_word = (error == BabTtsError.E_BABTTS_DICT_NOENTRY); /* TTS_ERROR_NLP_DICT_WORD_NOT_FOUND */
 			if( new_word )
 			{
 				// The word was not present in the dictionary so we will
@@ -1494,8 +1493,7 @@ namespace BriteNia.PronunciationEditor
 
 		internal String GetDefaultVoice()
 		{
-			String defaultvoice = PEUtils.GetValueFromConfFile( m_confFile, m_currentLanguage.IsoCode+".DefaultVoice" );
-			return defaultvoice;
+			return PEUtils.GetValueFromConfFile( m_confFile, m_currentLanguage.IsoCode+".DefaultVoice" );
 		}
 
 		/// <summary>
