@@ -529,25 +529,25 @@ namespace BriteNia.PronunciationEditor
 			int iconHeight = flag.Height;
 			
 			// Paint the icon 
-			Rectangle r1,r2;
+			Rectangle flagRect,textRect;
 
 			// The flag is drawn at its native size at the left of the item, and the text fills the
 			// remaining width.
-			r1 = new Rectangle(e.Bounds.X, e.Bounds.Top,
+			flagRect = new Rectangle(e.Bounds.X, e.Bounds.Top,
 				iconWidth,
 				iconHeight);
 
-			e.Graphics.DrawImage(flag, r1);
+			e.Graphics.DrawImage(flag, flagRect);
 			
 			// Get the X value to start writing the text
-			r2 = new Rectangle(
-				e.Bounds.X + r1.Width, e.Bounds.Y,
-				e.Bounds.Width - r1.Width,
+			textRect = new Rectangle(
+				e.Bounds.X + flagRect.Width, e.Bounds.Y,
+				e.Bounds.Width - flagRect.Width,
 				e.Bounds.Height);
 			using(SolidBrush brush = new SolidBrush(e.ForeColor))
 				e.Graphics.DrawString(msg, Font,
 					brush,
-					r2);  
+					textRect);  
 		}
 
 		private void OriginalWordText_Enter(object sender, System.EventArgs e)
@@ -808,8 +808,8 @@ namespace BriteNia.PronunciationEditor
 				// attempt to restore the old language selection
 				if (m_core.CurrentLanguageDirectory != null)
 				{
-					string curcode = m_core.CurrentLanguageDisplay;
-					int idx = this.VoiceGroupMenu.FindString(curcode);
+					string curDisplay = m_core.CurrentLanguageDisplay;
+					int idx = this.VoiceGroupMenu.FindString(curDisplay);
 					// Setting SelectedIndex raises SelectedIndexChanged and re-enters
 					// VoiceGroupChange. While m_goingBack is set, that nested call skips the save
 					// prompt.
@@ -904,8 +904,8 @@ namespace BriteNia.PronunciationEditor
 		
 		private string SelectLastVoice()
 		{
-			int last = VoiceToolStripMenuItem.DropDownItems.Count;
-			ToolStripMenuItem item = VoiceToolStripMenuItem.DropDownItems[last-1] as ToolStripMenuItem;
+			int count = VoiceToolStripMenuItem.DropDownItems.Count;
+			ToolStripMenuItem item = VoiceToolStripMenuItem.DropDownItems[count-1] as ToolStripMenuItem;
 			item.Checked = true;
 			
 			return item.Text;
@@ -1566,10 +1566,10 @@ namespace BriteNia.PronunciationEditor
 			bool ans = GUIUtils.AskYesNo(m_resourceManager.GetString("WarningDeleteAllWordsText"), m_resourceManager.GetString("WarningDeleteAllWordsTitle"));
 			if(ans)
 			{
-				using(PELongTask perr = new PELongTask(m_core, m_resourceManager))
+				using(PELongTask longTask = new PELongTask(m_core, m_resourceManager))
 				{
-					perr.Action = PELongTaskEnum.PE_EMPTYDICTIONARY;
-					perr.ShowDialog();
+					longTask.Action = PELongTaskEnum.PE_EMPTYDICTIONARY;
+					longTask.ShowDialog();
 				}
 				
 				UpdateWordsList("");
@@ -1717,18 +1717,18 @@ namespace BriteNia.PronunciationEditor
 				if (ext != ".dic" && ext != ".txt" && ext != ".ldi")
 				    return ;
 
-                using (PELongTask perr = new PELongTask(m_core, m_resourceManager))
+                using (PELongTask longTask = new PELongTask(m_core, m_resourceManager))
                 {
-					perr.Action = PELongTaskEnum.PE_SCANIMPORT;
-					perr.setScanImportParameters(selectedFileName);
-					perr.ShowDialog();
+					longTask.Action = PELongTaskEnum.PE_SCANIMPORT;
+					longTask.setScanImportParameters(selectedFileName);
+					longTask.ShowDialog();
 					// The results are read before Continue is checked. Their order is fixed:
 					// entries, conflicts, then literal transcriptions.
-					object[] results = perr.Results;
+					object[] results = longTask.Results;
 					importEntries = results[0] as List<PEEntry>;
 					conflicts = results[1] as Dictionary<string, PEConflict>;
 					literalTranscriptions = results[2] as List<string>;
-					if (perr.Continue == false)
+					if (longTask.Continue == false)
 						return;
 				}
 
@@ -1778,11 +1778,11 @@ namespace BriteNia.PronunciationEditor
 				}
 				
 				// finally, actually do the import
-				using(PELongTask perr = new PELongTask(m_core, m_resourceManager))
+				using(PELongTask longTask = new PELongTask(m_core, m_resourceManager))
 				{
-					perr.setDoImportParameters(importEntries, conflicts);
-					perr.Action = PELongTaskEnum.PE_DOIMPORT;
-					perr.ShowDialog();
+					longTask.setDoImportParameters(importEntries, conflicts);
+					longTask.Action = PELongTaskEnum.PE_DOIMPORT;
+					longTask.ShowDialog();
 				}
 				
 				// This reloads the current language and rebuilds the voice menu, fields and
@@ -1874,14 +1874,14 @@ namespace BriteNia.PronunciationEditor
 
 		private void PEWindow_Load(object sender, System.EventArgs e)
 		{
-			string lang_dir = this.m_core.FindDefaultLanguage(this.args);
+			string lang_code = this.m_core.FindDefaultLanguage(this.args);
 			VoiceGroupMenu.Items.Clear();
 			
 			Dictionary<string, PELanguageEntry>.ValueCollection entries = m_core.GetLanguageNames();
 			
 			// traverse all the entries
-			int cdx = -1;
-			int li = 0;
+			int defaultIndex = -1;
+			int entryIndex = 0;
 
 			List<PELanguageEntry> sortedEntries = new List<PELanguageEntry>(entries);
 			// This orders entries by PELanguageEntry's own comparison before the indices are
@@ -1892,16 +1892,16 @@ namespace BriteNia.PronunciationEditor
 			{
 				VoiceGroupMenu.Items.Add(entry);
 				
-				if(entry.IsoCode == lang_dir)
-					cdx = li;
+				if(entry.IsoCode == lang_code)
+					defaultIndex = entryIndex;
 				
-				li++;
+				entryIndex++;
 			}
 			
 			// Selecting an index raises SelectedIndexChanged and loads that language through
 			// VoiceGroupChange. The first sorted entry is used when the default is not found.
-			if(cdx != -1)
-				VoiceGroupMenu.SelectedIndex = cdx;
+			if(defaultIndex != -1)
+				VoiceGroupMenu.SelectedIndex = defaultIndex;
 			else
 				VoiceGroupMenu.SelectedIndex = 0;
 			
