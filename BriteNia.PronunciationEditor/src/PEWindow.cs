@@ -803,7 +803,7 @@ namespace BriteNia.PronunciationEditor
 			
 			if(core_err.isError())
 			{
-				GUIUtils.ShowError(m_resourceManager.GetString(core_err.Code.ToString()) + ": " + core_err.Details.ToString(), m_resourceManager.GetString("Error"));
+				GUIUtils.ShowError(m_resourceManager.GetString(core_err.Code.ToString()) + ": " + core_err.Details, m_resourceManager.GetString("Error"));
 
 				// attempt to restore the old language selection
 				if (m_core.CurrentLanguageDirectory != null)
@@ -867,7 +867,6 @@ namespace BriteNia.PronunciationEditor
 			PEError perr = this.m_core.SelectVoice(defaultVoiceName);
 			checkAndDisplayError(perr);
 			
-			string dLangName = m_core.CurrentLanguageDisplay;
 			// U+200E, the left-to-right mark, brackets the language name so it keeps its position
 			// in the title under a right-to-left layout.
 			this.Text = "Pronunciation Editor - \x200E" + m_core.CurrentLanguageDisplay + "\x200E";
@@ -1596,7 +1595,6 @@ namespace BriteNia.PronunciationEditor
 				if(cControl.ReadOnly)
 					return;
 				
-				string tcCurrent = cControl.SelectedText;
 				cControl.SelectedText = txt;
 			}
 		}
@@ -1622,8 +1620,7 @@ namespace BriteNia.PronunciationEditor
 			
 			if(typeof(TextBoxBase).IsAssignableFrom(crawlerType))
 			{
-				TextBoxBase tcControl = (TextBoxBase) crawler;
-				return tcControl;
+				return (TextBoxBase) crawler;
 			}
 			
 			return null;
