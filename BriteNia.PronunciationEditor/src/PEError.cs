@@ -10,10 +10,10 @@ namespace BriteNia.PronunciationEditor
         PEErrorEnum code;
         string details;
 
-        public PEError(PEErrorEnum c, string d)
+        public PEError(PEErrorEnum errorCode, string errorDetails)
         {
-            code = c;
-            details = d;
+            code = errorCode;
+            details = errorDetails;
         }
 
         public PEErrorEnum Code

@@ -181,14 +181,14 @@ namespace BriteNia.PronunciationEditor
 				case PELongTaskEnum.PE_SCANIMPORT:
 					// Results stays null for the other two actions.
 					this.m_results = e.Result as object[];
-					PEError tempError = this.m_results[3] as PEError;
-					if(tempError.isWarning())
+					PEError scanError = this.m_results[3] as PEError;
+					if(scanError.isWarning())
 					{
-						GUIUtils.ShowWarning(this.m_resourceManager.GetString(tempError.Code.ToString()), this.m_resourceManager.GetString("Warning"));
+						GUIUtils.ShowWarning(this.m_resourceManager.GetString(scanError.Code.ToString()), this.m_resourceManager.GetString("Warning"));
 					}
-					else if(tempError.isError())
+					else if(scanError.isError())
 					{
-						GUIUtils.ShowError(this.m_resourceManager.GetString(tempError.Code.ToString()) + tempError.Details, this.m_resourceManager.GetString("Error"));
+						GUIUtils.ShowError(this.m_resourceManager.GetString(scanError.Code.ToString()) + scanError.Details, this.m_resourceManager.GetString("Error"));
 						// Only a scan error clears Continue. A warning still lets the caller go
 						// on, and errors from emptying or importing leave it true.
 						this.m_continue = false;

@@ -68,7 +68,7 @@ namespace BriteNia.PronunciationEditor
 		
 		private void ReloadPhonemesList()
 		{
-			string phoMap = 
+			string html = 
 @"<html>
 	<head>
 <meta http-equiv=""Content-Type"" content=""text/html; charset=UTF-8"" />
@@ -132,17 +132,17 @@ namespace BriteNia.PronunciationEditor
 				
 				// The key is escaped inside the href so it survives as a fragment, but it is
 				// written raw as the link text.
-				phoMap +=
+				html +=
 @"				<tr><td><a href=""#pho-" + Uri.EscapeDataString(phoneme.Key) + @""" title=""Click to insert this phoneme"">" + phoneme.Key + @"</a></td><td><a href=""#ex-" + insertableExample + @""" title=""Click to listen this example"">" + processedExample + @"</a></td></tr>
 ";
 			}
-			phoMap +=
+			html +=
 @"			</tbody>
 		</table>
 	</body>
 </html>
 ";
-			this.phoMap.DocumentText = phoMap;
+			this.phoMap.DocumentText = html;
 		}
 		
 		private void PEPhonemesListDialog_FormClosed(object sender, FormClosedEventArgs e)
