@@ -126,7 +126,7 @@ namespace BriteNia.PronunciationEditor
 
 					List<PEEntry> entriesList = new List<PEEntry>();
 					Dictionary<string, PEConflict> conflictsList = new Dictionary<string,PEConflict>();
-					List<string> invalidEntriesList = new List<string>();
+					List<string> literalTranscriptionsList = new List<string>();
 					
 					string extension = Path.GetExtension(this.m_fileName).ToLower();
 					
@@ -135,22 +135,22 @@ namespace BriteNia.PronunciationEditor
 					PEError scanError = new PEError(PEErrorEnum.PE_IMPORTINGERROR, "");
 					if(extension == ".dic" || extension == ".ldi")
 					{
-						scanError = this.m_core.ScanImportDic(this.m_fileName, out entriesList, out conflictsList, out invalidEntriesList, this.m_updateProgressDelegate);
+						scanError = this.m_core.ScanImportDic(this.m_fileName, out entriesList, out conflictsList, out literalTranscriptionsList, this.m_updateProgressDelegate);
 					}
 					else if(extension == ".txt")
 					{
 						if(this.m_core.m_bFORCE_OLD_IMPORTEXPORT)
 						{
-							scanError = this.m_core.ScanImportTxt(this.m_fileName, out entriesList, out conflictsList, out invalidEntriesList, this.m_updateProgressDelegate);
+							scanError = this.m_core.ScanImportTxt(this.m_fileName, out entriesList, out conflictsList, out literalTranscriptionsList, this.m_updateProgressDelegate);
 						}
 						else
 						{
-							scanError = this.m_core.ScanImportTxtDictman8(this.m_fileName, out entriesList, out conflictsList, out invalidEntriesList, this.m_updateProgressDelegate);
+							scanError = this.m_core.ScanImportTxtDictman8(this.m_fileName, out entriesList, out conflictsList, out literalTranscriptionsList, this.m_updateProgressDelegate);
 						}
 					}
-					// Callers read Results by position: 0 entries, 1 conflicts, 2 invalid entries,
+					// Callers read Results by position: 0 entries, 1 conflicts, 2 literal transcriptions,
 					// 3 the scan error. Keep this order in step with RunWorkerCompleted.
-					e.Result = new object[]{entriesList, conflictsList, invalidEntriesList, scanError};
+					e.Result = new object[]{entriesList, conflictsList, literalTranscriptionsList, scanError};
 					break;
 			}
 			
