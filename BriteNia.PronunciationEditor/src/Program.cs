@@ -7,7 +7,7 @@ namespace BriteNia.PronunciationEditor
 {
     internal static class Program
     {
-        private static Mutex mutex;
+        private static Mutex instanceMutex;
         private static FileStream lockFile;
 
         /// <summary>
@@ -19,7 +19,7 @@ namespace BriteNia.PronunciationEditor
             bool createdNew;
             // The named mutex is created already owned, so a second launch finds it existing and
             // quits before any window or handler is set up.
-            mutex = new Mutex(true, "PronunciationEditor.exe", out createdNew);
+            instanceMutex = new Mutex(true, "PronunciationEditor.exe", out createdNew);
             // Mono's named mutexes are not seen by other processes; a locked file is.
             lockFile = new FileStream(Path.Combine(Path.GetTempPath(), "PronunciationEditor.exe.lock"), FileMode.OpenOrCreate);
             try { lockFile.Lock(0, 1); } catch (IOException) { createdNew = false; }
@@ -37,7 +37,7 @@ namespace BriteNia.PronunciationEditor
             Application.Run(w);
             // Keeps the mutex referenced until the main window closes, so the single-instance name
             // stays held for the whole run.
-            GC.KeepAlive(mutex);
+            GC.KeepAlive(instanceMutex);
         }
 
         private static void Application_ThreadException(object sender, ThreadExceptionEventArgs e)
