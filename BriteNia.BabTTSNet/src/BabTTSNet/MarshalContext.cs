@@ -35,11 +35,11 @@ namespace msclr.interop {
             // over without error.
             if ((it = this._clean_up_list.GetEnumerator()).MoveNext()) 
             {
-                IDisposable obj;
+                IDisposable disposable;
                 do {
-                    obj = it.Current as IDisposable;
-                    if (obj != null) {
-                        obj.Dispose();
+                    disposable = it.Current as IDisposable;
+                    if (disposable != null) {
+                        disposable.Dispose();
                     }
                 } while (it.MoveNext());
             }
@@ -48,8 +48,8 @@ namespace msclr.interop {
         /// <summary>
         /// Only an explicit Dispose releases the listed helpers; the finalizer path does nothing.
         /// </summary>
-        protected virtual void Dispose([ MarshalAs(UnmanagedType.U1)] bool A_0) {
-            if (A_0) {
+        protected virtual void Dispose([ MarshalAs(UnmanagedType.U1)] bool disposing) {
+            if (disposing) {
                 InternalDispose();
             }
         }
@@ -64,7 +64,7 @@ namespace msclr.interop {
     /// Owns a block allocated with the COM task allocator, so it must be freed with FreeCoTaskMem,
     /// not FreeHGlobal.
     /// </summary>
-    internal class cz : context_node_base, IDisposable {
+    internal class context_node_cotaskmem : context_node_base, IDisposable {
         unsafe private sbyte* _ptr;
 
         unsafe private void FreeCoTaskMem() {
@@ -76,8 +76,8 @@ namespace msclr.interop {
         }
 
         [HandleProcessCorruptedStateExceptions]
-        unsafe protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool A_0) {
-            if (A_0) {
+        unsafe protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing) {
+            if (disposing) {
                 Marshal.FreeCoTaskMem(new IntPtr((void*) this._ptr));
             } else {
                 this.InternalDispose();
@@ -94,10 +94,10 @@ namespace msclr.interop {
     /// Copies a managed string into a UTF-16 HGlobal block and writes its address into the caller's
     /// pointer. The block stays valid only until this object is disposed.
     /// </summary>
-    internal class da : context_node_base, IDisposable {
+    internal class context_node_wchar_string : context_node_base, IDisposable {
         private IntPtr _ip;
 
-        unsafe public da(char** _to_object, String _from_object) {
+        unsafe public context_node_wchar_string(char** _to_object, String _from_object) {
             // A null string yields IntPtr.Zero, which makes the caller's pointer null as well.
             this._ip = Marshal.StringToHGlobalUni(_from_object);
             *((sbyte**) _to_object) = (sbyte*) this._ip.ToPointer();
@@ -116,8 +116,8 @@ namespace msclr.interop {
         }
 
         [HandleProcessCorruptedStateExceptions]
-        protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool A_0) {
-            if (A_0) {
+        protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing) {
+            if (disposing) {
                 this.Cleanup();
             } else {
                 this.Cleanup();
