@@ -59,7 +59,7 @@ namespace BriteNia.BabTTSNet
         /// <summary>
         /// Frees the native instance and its wrapper; later calls are no-ops.
         /// </summary>
-        internal unsafe void qs()
+        internal unsafe void ReleaseNative()
         {
             if (m_tts != null)
             {

@@ -81,12 +81,12 @@ namespace BriteNia.BabTTSNet
         public delegate int WordHandler(BABTTSUNITINFO info);
 
         /// <summary>
-        /// Native teardown is shared by both Dispose paths through qs(), so disposal and
+        /// Native teardown is shared by both Dispose paths through ReleaseNative(), so disposal and
         /// finalization end up in the same release routine.
         /// </summary>
         private void FinalizeNative()
         {
-            this.qs();
+            this.ReleaseNative();
         }
 
         /// <summary>
@@ -751,18 +751,18 @@ namespace BriteNia.BabTTSNet
         }
 
         /// <summary>
-        /// Both branches call qs(), so native cleanup runs whether this comes from Dispose or from
+        /// Both branches call ReleaseNative(), so native cleanup runs whether this comes from Dispose or from
         /// a finalizer path; managed and unmanaged teardown are not separated.
         /// </summary>
         protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
         {
             if (disposing)
             {
-                this.qs();
+                this.ReleaseNative();
             }
             else
             {
-                this.qs();
+                this.ReleaseNative();
             }
         }
 
