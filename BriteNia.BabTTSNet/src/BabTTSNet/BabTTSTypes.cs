@@ -426,21 +426,17 @@ namespace BriteNia.BabTTSNet
                 nIndex++;
                 // Valid positions run from 0 to NumLoaded-1; nIndex starts at -1 so the first
                 // MoveNext lands on index 0.
-                return nIndex < collection.NumLoaded ? true : false;
+                return nIndex < collection.NumLoaded;
             }
 
             public virtual object Current
             {
                 get
                 {
-                    int idx = nIndex;
-                    if (idx >= 0)
+                    if (nIndex >= 0)
                     {
-                        BabPhonemes cl = collection;
-                        int nCount = cl.NumLoaded;
-
-                        if (idx < nCount)
-                            return cl[idx];
+                        if (nIndex < collection.NumLoaded)
+                            return collection[nIndex];
                     }
                     // Current throws if it is read before the first MoveNext or after MoveNext has
                     // returned false.
@@ -544,10 +540,10 @@ namespace BriteNia.BabTTSNet
         /// Constructor
         /// Never instanciate, just used internally by BabDictionaries
         /// </summary>
-        unsafe public BabDictionary(BabTTS pBabTTS, void* pbabtts, void* dicohandle)		
+        unsafe public BabDictionary(BabTTS babtts, void* tts, void* dicohandle)		
 		{
-			m_tts = pbabtts;
-			m_babtts = pBabTTS;
+			m_tts = tts;
+			m_babtts = babtts;
 
 			// The native handle is boxed in unmanaged memory allocated here; it is freed only by
 			// Dispose(true), so every BabDictionary must be disposed or this block is never
@@ -565,10 +561,9 @@ namespace BriteNia.BabTTSNet
 		{
 			// Handles are narrowed to uint for the BabTTS calls, so each dictionary call depends
 			// on the native handle fitting in 32 bits.
-			void* t = (void*)m_dicohandle->m_self;
 			// Unload does not update m_lasterror either, and it does not free the unmanaged handle
 			// wrapper; Dispose is still needed afterwards.
-			return m_babtts.DictUnload((uint)t);
+			return m_babtts.DictUnload((uint)m_dicohandle->m_self);
 		}
 		
         /// <summary>
@@ -577,8 +572,7 @@ namespace BriteNia.BabTTSNet
         /// </summary>
 		unsafe public BabTtsError Save(string filename)
 		{
-			void* t = (void*)m_dicohandle->m_self;
-			m_lasterror = m_babtts.DictSave((uint)t, filename);
+			m_lasterror = m_babtts.DictSave((uint)m_dicohandle->m_self, filename);
 			return m_lasterror;
 		}
 
@@ -587,8 +581,7 @@ namespace BriteNia.BabTTSNet
         /// </summary>
 		unsafe public BabTtsError Save()
 		{
-			void* t = (void*)m_dicohandle->m_self;
-			m_lasterror = m_babtts.DictSave((uint)t);
+			m_lasterror = m_babtts.DictSave((uint)m_dicohandle->m_self);
 			return m_lasterror;
         }
 
@@ -597,10 +590,9 @@ namespace BriteNia.BabTTSNet
         /// Save op might invalidate it.
         /// Using an empty string will invalidate any previous password.
         /// </summary>
-		unsafe public BabTtsError SetPassword(string Str1, string Str2)
+		unsafe public BabTtsError SetPassword(string oldPassword, string newPassword)
 		{
-			void* t = (void*)m_dicohandle->m_self;
-			m_lasterror = m_babtts.DictSetPassword((uint)t, Str1, Str2);
+			m_lasterror = m_babtts.DictSetPassword((uint)m_dicohandle->m_self, oldPassword, newPassword);
 			return m_lasterror;
         }
 	
@@ -611,8 +603,7 @@ namespace BriteNia.BabTTSNet
         /// </summary>
 		unsafe public BabTtsError AddWord(string word, string transcription, BabTtsWordType wordtype)
 		{
-            void* t = (void*)m_dicohandle->m_self;
-			m_lasterror = m_babtts.DictAddWord((uint)t, word, transcription, wordtype);
+			m_lasterror = m_babtts.DictAddWord((uint)m_dicohandle->m_self, word, transcription, wordtype);
 			return m_lasterror;
         }
 
@@ -621,8 +612,7 @@ namespace BriteNia.BabTTSNet
         /// </summary>
 		unsafe public BabTtsError RemoveWord(string word) 
 		{
-            void* t = (void*)m_dicohandle->m_self;
-			m_lasterror = m_babtts.DictRemoveWord((uint)t, word);
+			m_lasterror = m_babtts.DictRemoveWord((uint)m_dicohandle->m_self, word);
 			return m_lasterror;
         }
 
@@ -631,8 +621,7 @@ namespace BriteNia.BabTTSNet
         /// </summary>
         unsafe public BabTtsError GetWordTrans(string word, out string transcription, out BabTtsWordType wordtype)
 		{
-            void* t = (void*)m_dicohandle->m_self;
-			m_lasterror = m_babtts.DictGetWordTrans((uint)t, word, out transcription, out wordtype);
+			m_lasterror = m_babtts.DictGetWordTrans((uint)m_dicohandle->m_self, word, out transcription, out wordtype);
 
 			return m_lasterror;
 		}
@@ -642,8 +631,7 @@ namespace BriteNia.BabTTSNet
         /// </summary>
         unsafe public BabTtsError AddWordEx(string word, string transcription, BabTtsWordType wordtype)
 		{
-			void* t = (void*)m_dicohandle->m_self;
-			m_lasterror = m_babtts.DictAddWordEx((uint)t, word, transcription, wordtype);
+			m_lasterror = m_babtts.DictAddWordEx((uint)m_dicohandle->m_self, word, transcription, wordtype);
 			return m_lasterror;
         }
 
@@ -652,8 +640,7 @@ namespace BriteNia.BabTTSNet
         /// </summary>
         unsafe public BabTtsError RemoveWordEx(string word)
 		{
-			void* t = (void*)m_dicohandle->m_self;
-			m_lasterror = m_babtts.DictRemoveWordEx((uint)t, word);
+			m_lasterror = m_babtts.DictRemoveWordEx((uint)m_dicohandle->m_self, word);
 			return m_lasterror;
         }
 
@@ -662,8 +649,7 @@ namespace BriteNia.BabTTSNet
         /// </summary>
         unsafe public BabTtsError GetWordTransEx(string word, out string transcription, out BabTtsWordType wordtype)
 		{
-			void* t = (void*)m_dicohandle->m_self;
-			m_lasterror = m_babtts.DictGetWordTransEx((uint)t, word, out transcription, out wordtype);
+			m_lasterror = m_babtts.DictGetWordTransEx((uint)m_dicohandle->m_self, word, out transcription, out wordtype);
             return m_lasterror;
         }
 
@@ -672,10 +658,9 @@ namespace BriteNia.BabTTSNet
         /// </summary>
 		unsafe public BabTtsError Import(string buffer, BabTtsImportFlags flags)
 		{
-			void* t = (void*)m_dicohandle->m_self;
 			// Import and Export return the engine result without storing it in m_lasterror, so
 			// LastError does not reflect these calls.
-			return m_babtts.DictImport((uint)t, buffer, flags, this);
+			return m_babtts.DictImport((uint)m_dicohandle->m_self, buffer, flags, this);
         }
 
         /// <summary>
@@ -683,8 +668,7 @@ namespace BriteNia.BabTTSNet
         /// </summary>
         unsafe public BabTtsError Export(string filename, BabTtsExportFlags flags)
 		{
-			void* t = (void*)m_dicohandle->m_self;
-			return m_babtts.DictExport((uint)t, filename, flags);
+			return m_babtts.DictExport((uint)m_dicohandle->m_self, filename, flags);
 		}
 
         /// <summary>
@@ -694,8 +678,7 @@ namespace BriteNia.BabTTSNet
 		{
 			get 
 			{
-				void* t = (void*)m_dicohandle->m_self;
-				return m_babtts.DictGetNumEntries(((uint)t));
+				return m_babtts.DictGetNumEntries((uint)m_dicohandle->m_self);
 			}
 		}
 
@@ -715,8 +698,7 @@ namespace BriteNia.BabTTSNet
 		{
 			get 
 			{
-				void* t = (void*)m_dicohandle->m_self;
-				return m_babtts.DictIsModified(((uint)t));
+				return m_babtts.DictIsModified((uint)m_dicohandle->m_self);
 			}
         }
 
@@ -727,18 +709,15 @@ namespace BriteNia.BabTTSNet
 		{
 			set
 			{
-				bool bChanged = true;
-				// bChanged is the constant true, so true enables the dictionary and false disables
-				// it. The property has no getter and the engine result is kept only in LastError.
-				if (value == bChanged)
+				// True enables the dictionary and false disables it. The property has no getter and
+				// the engine result is kept only in LastError.
+				if (value)
 				{
-					void* t = (void*)m_dicohandle->m_self;
-					m_lasterror = m_babtts.DictEnable((uint)t);
+					m_lasterror = m_babtts.DictEnable((uint)m_dicohandle->m_self);
 				}
 				else
 				{
-					void* t = (void*)m_dicohandle->m_self;
-					m_lasterror = m_babtts.DictDisable((uint)t);
+					m_lasterror = m_babtts.DictDisable((uint)m_dicohandle->m_self);
 				}
 			}
 		}
@@ -780,8 +759,7 @@ namespace BriteNia.BabTTSNet
         /// <returns></returns>
         unsafe public BabTtsError GetEntry(uint dwIndex, ref string word)
 		{
-			void* t = (void*)m_dicohandle->m_self;
-			m_lasterror = m_babtts.DictGetEntry(((uint)t), dwIndex, out word);
+			m_lasterror = m_babtts.DictGetEntry((uint)m_dicohandle->m_self, dwIndex, out word);
 			return m_lasterror;
 		}
 
@@ -790,8 +768,7 @@ namespace BriteNia.BabTTSNet
         /// </summary>
         unsafe public BabTtsError GetEntryEx(uint dwIndex, ref string word)
 		{
-			void* t = (void*)m_dicohandle->m_self;
-			m_lasterror = m_babtts.DictGetEntryEx(((uint)t), dwIndex, out word);
+			m_lasterror = m_babtts.DictGetEntryEx((uint)m_dicohandle->m_self, dwIndex, out word);
 			return m_lasterror;
         }
 
@@ -842,7 +819,7 @@ namespace BriteNia.BabTTSNet
 				nIndex++; 
 				// Count re-queries the engine on each step, so adding or removing words while
 				// enumerating changes where the loop stops.
-				return nIndex < collection.Count ? true : false;  
+				return nIndex < collection.Count;
 			}	
 
 			public virtual object Current
@@ -851,10 +828,9 @@ namespace BriteNia.BabTTSNet
 				{ 
 					if (nIndex >= 0)
 					{
-						int idx = nIndex;
-						if (idx < collection.Count)
+						if (nIndex < collection.Count)
 						{
-							return collection[idx]; 
+							return collection[nIndex]; 
 						}
 					}
 					throw new System.InvalidOperationException(); 
@@ -941,7 +917,7 @@ namespace BriteNia.BabTTSNet
 				// Positions run from 1 to NumLoaded inclusive, so the last MoveNext that returns
 				// true leaves nIndex equal to NumLoaded; an exclusive bound here would drop the
 				// last dictionary.
-				return nIndex > collection.NumLoaded ? false : true;  
+				return nIndex <= collection.NumLoaded;
 			}	
 
 			public virtual object Current
@@ -952,10 +928,9 @@ namespace BriteNia.BabTTSNet
 					// at least one move has been made.
 					if (nIndex >= 1)
 					{
-						int idx = nIndex;
-						if (idx <= collection.NumLoaded)
+						if (nIndex <= collection.NumLoaded)
 						{
-							return collection[idx]; 
+							return collection[nIndex]; 
 						}
 					}
 					throw new System.InvalidOperationException(); 
