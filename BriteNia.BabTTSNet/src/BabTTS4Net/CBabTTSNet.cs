@@ -51,10 +51,7 @@ namespace BriteNia.BabTTS4Net
 		// returns codepage from BABTTS instance info
 		public virtual int GetCodePage()
 		{
-			BABTTSINFO info = null;
-			info = new BABTTSINFO();
-			// The info object is replaced by the out argument, so the preceding new is
-			// overwritten.
+			BABTTSINFO info;
 			GetInstanceInfo(out info);
 			return (int)info.dwCodePage;
 		}
@@ -90,8 +87,7 @@ namespace BriteNia.BabTTS4Net
 		{
 			get
 			{
-				BABTTSINFO info = null;
-				info = new BABTTSINFO();
+				BABTTSINFO info;
 				GetInstanceInfo(out info);
 				return info;
 			}
@@ -196,9 +192,9 @@ namespace BriteNia.BabTTS4Net
 		{
 			// The handler is copied first so that a concurrent remove cannot make it null between
 			// the check and the call.
-			SpeakHandler tmp = speakHandler;
-			if (tmp != null)
-				return tmp();
+			SpeakHandler handlers = speakHandler;
+			if (handlers != null)
+				return handlers();
 			// With no subscriber the speaking callbacks return 0.
 			return 0;
 		}
@@ -219,9 +215,9 @@ namespace BriteNia.BabTTS4Net
 
 		protected virtual int raise_OnEnd()
 		{
-			EndHandler tmp = endHandler;
-			if (tmp != null)
-				return tmp();
+			EndHandler handlers = endHandler;
+			if (handlers != null)
+				return handlers();
 			return 0;
 		}
 
@@ -241,9 +237,9 @@ namespace BriteNia.BabTTS4Net
 
 		protected virtual int raise_OnPause()
 		{
-			PauseHandler tmp = pauseHandler;
-			if (tmp != null)
-				return tmp();
+			PauseHandler handlers = pauseHandler;
+			if (handlers != null)
+				return handlers();
 			return 0;
 		}
 
@@ -263,9 +259,9 @@ namespace BriteNia.BabTTS4Net
 
 		protected virtual int raise_OnResume()
 		{
-			ResumeHandler tmp = resumeHandler;
-			if (tmp != null)
-				return tmp();
+			ResumeHandler handlers = resumeHandler;
+			if (handlers != null)
+				return handlers();
 			return 0;
 		}
 
@@ -285,9 +281,9 @@ namespace BriteNia.BabTTS4Net
 
 		protected virtual int raise_OnTextEnd()
 		{
-			TextEndHandler tmp = textEndHandler;
-			if (tmp != null)
-				return tmp();
+			TextEndHandler handlers = textEndHandler;
+			if (handlers != null)
+				return handlers();
 			return 0;
 		}
 
@@ -308,11 +304,11 @@ namespace BriteNia.BabTTS4Net
 		/// <summary>
 		/// The engine's phone information is handed to the subscribers unchanged.
 		/// </summary>
-		protected virtual int raise_OnPhone(BABTTSPHONEINFO value0)
+		protected virtual int raise_OnPhone(BABTTSPHONEINFO phone)
 		{
-			PhoneHandler tmp = phoneHandler;
-			if (tmp != null)
-				return tmp(value0);
+			PhoneHandler handlers = phoneHandler;
+			if (handlers != null)
+				return handlers(phone);
 			return 0;
 		}
 
@@ -330,11 +326,11 @@ namespace BriteNia.BabTTS4Net
 			}
 		}
 
-		protected virtual int raise_OnUserMrk(ulong value0)
+		protected virtual int raise_OnUserMrk(ulong mrk)
 		{
-			UserMrkHandler tmp = userMrkHandler;
-			if (tmp != null)
-				return tmp(value0);
+			UserMrkHandler handlers = userMrkHandler;
+			if (handlers != null)
+				return handlers(mrk);
 			return 0;
 		}
 
@@ -352,11 +348,11 @@ namespace BriteNia.BabTTS4Net
 			}
 		}
 
-		protected virtual int raise_OnWord(BABTTSUNITINFO value0)
+		protected virtual int raise_OnWord(BABTTSUNITINFO unit)
 		{
-			WordHandler tmp = wordHandler;
-			if (tmp != null)
-				return tmp(value0);
+			WordHandler handlers = wordHandler;
+			if (handlers != null)
+				return handlers(unit);
 			return 0;
 		}
 
@@ -374,11 +370,11 @@ namespace BriteNia.BabTTS4Net
 			}
 		}
 
-		protected virtual int raise_OnSentence(BABTTSUNITINFO value0)
+		protected virtual int raise_OnSentence(BABTTSUNITINFO unit)
 		{
-			SentenceHandler tmp = sentenceHandler;
-			if (tmp != null)
-				return tmp(value0);
+			SentenceHandler handlers = sentenceHandler;
+			if (handlers != null)
+				return handlers(unit);
 			return 0;
 		}
 
@@ -396,11 +392,11 @@ namespace BriteNia.BabTTS4Net
 			}
 		}
 
-		protected virtual int raise_OnTextBegin(BABTTSUNITINFO value0)
+		protected virtual int raise_OnTextBegin(BABTTSUNITINFO unit)
 		{
-			TextBeginHandler tmp = textBeginHandler;
-			if (tmp != null)
-				return tmp(value0);
+			TextBeginHandler handlers = textBeginHandler;
+			if (handlers != null)
+				return handlers(unit);
 			return 0;
 		}
 
@@ -422,12 +418,12 @@ namespace BriteNia.BabTTS4Net
 		/// With multiple subscribers only the last handler's action is returned; with none, the
 		/// action is 0.
 		/// </summary>
-		protected virtual BabTtsDictProcActions raise_OnDictImportEmptyWord(IBabDictionary value0, uint value1, string value2)
+		protected virtual BabTtsDictProcActions raise_OnDictImportEmptyWord(IBabDictionary dic, uint line, string word)
 		{
-			DictImportEmptyWordHandler tmp = dictImportEmptyWordHandler;
-			if (tmp != null)
-				return tmp(value0, value1, value2);
-			return 0;
+			DictImportEmptyWordHandler handlers = dictImportEmptyWordHandler;
+			if (handlers != null)
+				return handlers(dic, line, word);
+			return BabTtsDictProcActions.BABTTSDICTPROC_ACTION_CONTINUEANDOVW;
 		}
 
 		public virtual event DictImportEmptyNatureHandler OnDictImportEmptyNature
@@ -444,12 +440,12 @@ namespace BriteNia.BabTTS4Net
 			}
 		}
 
-		protected virtual BabTtsDictProcActions raise_OnDictImportEmptyNature(IBabDictionary value0, uint value1, string value2)
+		protected virtual BabTtsDictProcActions raise_OnDictImportEmptyNature(IBabDictionary dic, uint line, string word)
 		{
-			DictImportEmptyNatureHandler tmp = dictImportEmptyNatureHandler;
-			if (tmp != null)
-				return tmp(value0, value1, value2);
-			return 0;
+			DictImportEmptyNatureHandler handlers = dictImportEmptyNatureHandler;
+			if (handlers != null)
+				return handlers(dic, line, word);
+			return BabTtsDictProcActions.BABTTSDICTPROC_ACTION_CONTINUEANDOVW;
 		}
 
 		public virtual event DictImportEmptyTranscriptionHandler OnDictImportEmptyTranscription
@@ -466,12 +462,12 @@ namespace BriteNia.BabTTS4Net
 			}
 		}
 
-		protected virtual BabTtsDictProcActions raise_OnDictImportEmptyTranscription(IBabDictionary value0, uint value1, string value2)
+		protected virtual BabTtsDictProcActions raise_OnDictImportEmptyTranscription(IBabDictionary dic, uint line, string word)
 		{
-			DictImportEmptyTranscriptionHandler tmp = dictImportEmptyTranscriptionHandler;
-			if (tmp != null)
-				return tmp(value0, value1, value2);
-			return 0;
+			DictImportEmptyTranscriptionHandler handlers = dictImportEmptyTranscriptionHandler;
+			if (handlers != null)
+				return handlers(dic, line, word);
+			return BabTtsDictProcActions.BABTTSDICTPROC_ACTION_CONTINUEANDOVW;
 		}
 
 		public virtual event DictImportBadLineFormatHandler OnDictImportBadLineFormat
@@ -488,12 +484,12 @@ namespace BriteNia.BabTTS4Net
 			}
 		}
 
-		protected virtual BabTtsDictProcActions raise_OnDictImportBadLineFormat(IBabDictionary value0, uint value1, string value2)
+		protected virtual BabTtsDictProcActions raise_OnDictImportBadLineFormat(IBabDictionary dic, uint line, string word)
 		{
-			DictImportBadLineFormatHandler tmp = dictImportBadLineFormatHandler;
-			if (tmp != null)
-				return tmp(value0, value1, value2);
-			return 0;
+			DictImportBadLineFormatHandler handlers = dictImportBadLineFormatHandler;
+			if (handlers != null)
+				return handlers(dic, line, word);
+			return BabTtsDictProcActions.BABTTSDICTPROC_ACTION_CONTINUEANDOVW;
 		}
 
 		public virtual event DictImportInvalidNatureHandler OnDictImportInvalidNature
@@ -514,12 +510,12 @@ namespace BriteNia.BabTTS4Net
 		/// Unlike the empty-field events, this one passes a number rather than a string as its last
 		/// argument.
 		/// </summary>
-		protected virtual BabTtsDictProcActions raise_OnDictImportInvalidNature(IBabDictionary value0, uint value1, uint value2)
+		protected virtual BabTtsDictProcActions raise_OnDictImportInvalidNature(IBabDictionary dic, uint line, uint nature)
 		{
-			DictImportInvalidNatureHandler tmp = dictImportInvalidNatureHandler;
-			if (tmp != null)
-				return tmp(value0, value1, value2);
-			return 0;
+			DictImportInvalidNatureHandler handlers = dictImportInvalidNatureHandler;
+			if (handlers != null)
+				return handlers(dic, line, nature);
+			return BabTtsDictProcActions.BABTTSDICTPROC_ACTION_CONTINUEANDOVW;
 		}
 
 		public virtual event DictImportDuplicateWordHandler OnDictImportDuplicateWord
@@ -536,12 +532,12 @@ namespace BriteNia.BabTTS4Net
 			}
 		}
 
-		protected virtual BabTtsDictProcActions raise_OnDictImportDuplicateWord(IBabDictionary value0, uint value1, uint value2)
+		protected virtual BabTtsDictProcActions raise_OnDictImportDuplicateWord(IBabDictionary dic, uint line, uint line2)
 		{
-			DictImportDuplicateWordHandler tmp = dictImportDuplicateWordHandler;
-			if (tmp != null)
-				return tmp(value0, value1, value2);
-			return 0;
+			DictImportDuplicateWordHandler handlers = dictImportDuplicateWordHandler;
+			if (handlers != null)
+				return handlers(dic, line, line2);
+			return BabTtsDictProcActions.BABTTSDICTPROC_ACTION_CONTINUEANDOVW;
 		}
 
 		public virtual event DictImportOverWriteWordHandler OnDictImportOverWriteWord
@@ -558,12 +554,12 @@ namespace BriteNia.BabTTS4Net
 			}
 		}
 
-		protected virtual BabTtsDictProcActions raise_OnDictImportOverWriteWord(IBabDictionary value0, uint value1, uint value2)
+		protected virtual BabTtsDictProcActions raise_OnDictImportOverWriteWord(IBabDictionary dic, uint line, uint line2)
 		{
-			DictImportOverWriteWordHandler tmp = dictImportOverWriteWordHandler;
-			if (tmp != null)
-				return tmp(value0, value1, value2);
-			return 0;
+			DictImportOverWriteWordHandler handlers = dictImportOverWriteWordHandler;
+			if (handlers != null)
+				return handlers(dic, line, line2);
+			return BabTtsDictProcActions.BABTTSDICTPROC_ACTION_CONTINUEANDOVW;
 		}
 
 		public virtual event DictImportInvalidPhonemeHandler OnDictImportInvalidPhoneme
@@ -580,12 +576,12 @@ namespace BriteNia.BabTTS4Net
 			}
 		}
 
-		protected virtual BabTtsDictProcActions raise_OnDictImportInvalidPhoneme(IBabDictionary value0, uint value1, string value2)
+		protected virtual BabTtsDictProcActions raise_OnDictImportInvalidPhoneme(IBabDictionary dic, uint line, string phoneme)
 		{
-			DictImportInvalidPhonemeHandler tmp = dictImportInvalidPhonemeHandler;
-			if (tmp != null)
-				return tmp(value0, value1, value2);
-			return 0;
+			DictImportInvalidPhonemeHandler handlers = dictImportInvalidPhonemeHandler;
+			if (handlers != null)
+				return handlers(dic, line, phoneme);
+			return BabTtsDictProcActions.BABTTSDICTPROC_ACTION_CONTINUEANDOVW;
 		}
 
 		public virtual event DictImportInvalidNatureNameHandler OnDictImportInvalidNatureName
@@ -602,12 +598,12 @@ namespace BriteNia.BabTTS4Net
 			}
 		}
 
-		protected virtual BabTtsDictProcActions raise_OnDictImportInvalidNatureName(IBabDictionary value0, uint value1, string value2)
+		protected virtual BabTtsDictProcActions raise_OnDictImportInvalidNatureName(IBabDictionary dic, uint line, string naturename)
 		{
-			DictImportInvalidNatureNameHandler tmp = dictImportInvalidNatureNameHandler;
-			if (tmp != null)
-				return tmp(value0, value1, value2);
-			return 0;
+			DictImportInvalidNatureNameHandler handlers = dictImportInvalidNatureNameHandler;
+			if (handlers != null)
+				return handlers(dic, line, naturename);
+			return BabTtsDictProcActions.BABTTSDICTPROC_ACTION_CONTINUEANDOVW;
 		}
 
 		public virtual event DictImportProgressHandler OnDictImportProgress
@@ -628,12 +624,12 @@ namespace BriteNia.BabTTS4Net
 		/// Progress is reported as two numbers, and the handler's returned action goes back to the
 		/// import.
 		/// </summary>
-		protected virtual BabTtsDictProcActions raise_OnDictImportProgress(IBabDictionary value0, uint value1, uint value2)
+		protected virtual BabTtsDictProcActions raise_OnDictImportProgress(IBabDictionary dic, uint line, uint total)
 		{
-			DictImportProgressHandler tmp = dictImportProgressHandler;
-			if (tmp != null)
-				return tmp(value0, value1, value2);
-			return 0;
+			DictImportProgressHandler handlers = dictImportProgressHandler;
+			if (handlers != null)
+				return handlers(dic, line, total);
+			return BabTtsDictProcActions.BABTTSDICTPROC_ACTION_CONTINUEANDOVW;
 		}
 
 		public virtual event DictImportOverWriteWordInfoHandler OnDictImportOverWriteWordInfo
@@ -654,12 +650,12 @@ namespace BriteNia.BabTTS4Net
 		/// This event identifies the word by its text and describes the overwrite with an
 		/// OverwriteInfo rather than indices.
 		/// </summary>
-		protected virtual BabTtsDictProcActions raise_OnDictImportOverWriteWordInfo(IBabDictionary value0, string value1, OverwriteInfo value2)
+		protected virtual BabTtsDictProcActions raise_OnDictImportOverWriteWordInfo(IBabDictionary dic, string word, OverwriteInfo overwriteinfo)
 		{
-			DictImportOverWriteWordInfoHandler tmp = dictImportOverWriteWordInfoHandler;
-			if (tmp != null)
-				return tmp(value0, value1, value2);
-			return 0;
+			DictImportOverWriteWordInfoHandler handlers = dictImportOverWriteWordInfoHandler;
+			if (handlers != null)
+				return handlers(dic, word, overwriteinfo);
+			return BabTtsDictProcActions.BABTTSDICTPROC_ACTION_CONTINUEANDOVW;
 		}
 
 		private static unsafe string UTF8ToString(sbyte* utf8)
