@@ -22,29 +22,25 @@ namespace BriteNia.BabTTS4Net
         public unsafe BabTtsError Unload()
         {
             // Unload does not free the handle storage; Dispose still has to be called afterwards.
-            void* ptDictPtr = *m_dicohandle;
-            return m_babtts.DictUnload(ptDictPtr);
+            return m_babtts.DictUnload(*m_dicohandle);
         }
         // import file in dictionnary
         public unsafe BabTtsError Import(string buffer, BabTtsImportFlags flags)
         {
             // Passing this lets import callbacks report which dictionary raised them.
-            void* ptDictPtr = *m_dicohandle;
-            return m_babtts.DictImport(ptDictPtr, buffer, flags, this);
+            return m_babtts.DictImport(*m_dicohandle, buffer, flags, this);
         }
         // export dictionary to file
         public unsafe BabTtsError Export(string filename, BabTtsExportFlags flags)
         {
-            void* ptDictPtr = *m_dicohandle;
-            return m_babtts.DictExport(ptDictPtr, filename, flags);
+            return m_babtts.DictExport(*m_dicohandle, filename, flags);
         }
         // total number of entries in dictionary
         public unsafe int NumEntries
         {
             get
             {
-                void* ptDictPtr = *m_dicohandle;
-                return m_babtts.DictGetNumEntries(ptDictPtr);
+                return m_babtts.DictGetNumEntries(*m_dicohandle);
             }
         }
         /// <summary>
@@ -63,8 +59,7 @@ namespace BriteNia.BabTTS4Net
         {
             get
             {
-                void* ptDictPtr = *m_dicohandle;
-                return m_babtts.DictIsModified(ptDictPtr);
+                return m_babtts.DictIsModified(*m_dicohandle);
             }
         }
         public unsafe bool Enabled
@@ -79,15 +74,13 @@ namespace BriteNia.BabTTS4Net
             {
                 // A setter cannot return a result, so the enable or disable status is stored
                 // instead and read through LastError.
-                if (value == true)
+                if (value)
                 {
-                    void* ptDictPtr = *m_dicohandle;
-                    this.m_lasterror = m_babtts.DictEnable(ptDictPtr);
+                    this.m_lasterror = m_babtts.DictEnable(*m_dicohandle);
                 }
                 else
                 {
-                    void* ptDictPtr2 = *m_dicohandle;
-                    this.m_lasterror = m_babtts.DictDisable(ptDictPtr2);
+                    this.m_lasterror = m_babtts.DictDisable(*m_dicohandle);
                 }
             }
         }
@@ -115,16 +108,14 @@ namespace BriteNia.BabTTS4Net
             }
         }
         // CTOR : should not be used. User needs to call BabTTSNet.Dictionaries.Load()
-        internal unsafe CBabDictionary(CBabTTSNet pBabTTS, void* pbabtts, void* dicohandle)
+        internal unsafe CBabDictionary(CBabTTSNet babtts, void* tts, void* dicohandle)
         {
-            this.m_tts = pbabtts;
-            this.m_babtts = pBabTTS;
+            this.m_tts = tts;
+            this.m_babtts = babtts;
             // One pointer-sized block of unmanaged memory holds the native dictionary handle.
             // Every member reads the handle through it, so the block must stay allocated until
             // Dispose.
-            void** eldemPt = (void**)Marshal.AllocHGlobal(sizeof(void*));
-            *eldemPt = null;
-            m_dicohandle = eldemPt;
+            m_dicohandle = (void**)Marshal.AllocHGlobal(sizeof(void*));
             *m_dicohandle = dicohandle;
             this.m_lasterror = BabTtsError.E_BABTTS_NOERROR;
         }

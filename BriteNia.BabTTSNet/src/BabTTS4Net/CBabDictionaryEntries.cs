@@ -68,7 +68,7 @@ namespace BriteNia.BabTTS4Net
 				nIndex++;
 				// Count is re-read on every step, so entries added or removed during enumeration
 				// change where it stops.
-				return (nIndex < (int)collection.Count);
+				return (nIndex < collection.Count);
 			}
 
 			public virtual object Current
@@ -77,7 +77,7 @@ namespace BriteNia.BabTTS4Net
 				{
 					// Current is valid only between a successful MoveNext and the end; before the
 					// first MoveNext it throws.
-					if ((nIndex >= 0 && nIndex <= (int)collection.Count - 1))
+					if ((nIndex >= 0 && nIndex <= collection.Count - 1))
 						return collection[nIndex];
 					else
 						throw new InvalidOperationException();
