@@ -1,4 +1,4 @@
-// The attributes that BabTtsNet.cs puts on the engine's enums (BabEnum, BabParam) and the access
+// The attributes that BabTTS4NetTypes.cs puts on the engine's enums (BabEnum, BabParam) and the access
 // flags of a setting; no other file of the project declares them.
 using System;
 
