@@ -45,7 +45,7 @@ namespace BriteNia.BabTTS4Net
 		//implementing IEnumerable
 		public virtual IEnumerator GetEnumerator()
 		{
-			return new MyEnumerator(this);
+			return new PhonemeEnumerator(this);
 		}
 	}
 }

@@ -156,7 +156,7 @@ namespace BriteNia.BabTTS4Net
 		// enumerator of the object
 		public virtual IEnumerator GetEnumerator()
 		{
-			return new MyFilterEnumerator(this);
+			return new FilterValueEnumerator(this);
 		}
 
 		public virtual bool UseDictExFunctions

@@ -8,12 +8,12 @@ namespace BriteNia.BabTTS4Net
 	/// Walks an IBabPhonemes by index from 0 to Count-1; starts before the first item so the first
 	/// MoveNext lands on index 0.
 	/// </summary>
-	internal class MyEnumerator : IEnumerator
+	internal class PhonemeEnumerator : IEnumerator
 	{
 		int nIndex;
 		IBabPhonemes collection;
 
-		public MyEnumerator(IBabPhonemes coll)
+		public PhonemeEnumerator(IBabPhonemes coll)
 		{
 			collection = coll;
 			nIndex = -1;

@@ -7,12 +7,12 @@ namespace BriteNia.BabTTS4Net
 	/// Filter values are indexed 1 to 4, not 0-based, so the start position is 0 and the walk
 	/// always yields exactly four items whatever the collection holds.
 	/// </summary>
-	internal class MyFilterEnumerator : IEnumerator
+	internal class FilterValueEnumerator : IEnumerator
 	{
 		int nIndex;
 		IFilterValueProp collection;
 
-		public MyFilterEnumerator(IFilterValueProp coll)
+		public FilterValueEnumerator(IFilterValueProp coll)
 		{
 			collection = coll;
 			nIndex = 0;
