@@ -68,17 +68,17 @@ namespace msclr.interop {
         unsafe private sbyte* _ptr;
 
         unsafe private void FreeCoTaskMem() {
-            Marshal.FreeCoTaskMem(new IntPtr((void*) this._ptr));
+            Marshal.FreeCoTaskMem(new IntPtr(this._ptr));
         }
 
         unsafe private void InternalDispose() {
-            Marshal.FreeCoTaskMem(new IntPtr((void*) this._ptr));
+            Marshal.FreeCoTaskMem(new IntPtr(this._ptr));
         }
 
         [HandleProcessCorruptedStateExceptions]
         unsafe protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing) {
             if (disposing) {
-                Marshal.FreeCoTaskMem(new IntPtr((void*) this._ptr));
+                Marshal.FreeCoTaskMem(new IntPtr(this._ptr));
             } else {
                 this.InternalDispose();
             }
