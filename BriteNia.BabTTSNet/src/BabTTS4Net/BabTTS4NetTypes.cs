@@ -1548,7 +1548,7 @@ namespace BriteNia.BabTTS4Net
 		/// Sets the dictionary password from the two strings. Their meaning is not defined by this
 		/// interface, so pass them exactly as the engine expects.
 		/// </summary>
-		BabTtsError SetPassword(string oldPassword, string newPassword);
+		BabTtsError SetPassword(string Str1, string Str2);
 		/// <summary>
 		/// Adds a word with its transcription. The BabTtsWordType values are distinct single bits
 		/// (0 is unknown), so each value names one word type.

@@ -522,10 +522,10 @@ namespace BriteNia.BabTTS4Net
 		/// <summary>
 		/// Each BabTtsPauseType member is the id of its BabTtsParam.
 		/// </summary>
-		public virtual BabTtsPause this[BabTtsPauseType pauseType]
+		public virtual BabTtsPause this[BabTtsPauseType pautyp]
 		{
-			get { return (BabTtsPause)GetSetting((BabTtsParam)pauseType); }
-			set { SetSettings((BabTtsParam)pauseType, (uint)value); }
+			get { return (BabTtsPause)GetSetting((BabTtsParam)pautyp); }
+			set { SetSettings((BabTtsParam)pautyp, (uint)value); }
 		}
 
 		internal unsafe BabTtsError DictGetDefList(ref string list)
@@ -710,9 +710,9 @@ namespace BriteNia.BabTTS4Net
 			return m_lasterror = m_babtts.DictSave(*m_dicohandle, filename);
 		}
 
-		public unsafe BabTtsError SetPassword(string oldPassword, string newPassword)
+		public unsafe BabTtsError SetPassword(string Str1, string Str2)
 		{
-			return m_lasterror = m_babtts.DictSetPassword(*m_dicohandle, oldPassword, newPassword);
+			return m_lasterror = m_babtts.DictSetPassword(*m_dicohandle, Str1, Str2);
 		}
 
 		public unsafe BabTtsError AddWord(string word, string transcription, BabTtsWordType wordtype)

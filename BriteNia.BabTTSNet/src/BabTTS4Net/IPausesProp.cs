@@ -5,7 +5,7 @@ namespace BriteNia.BabTTS4Net
         /// <summary>
         /// Each pause type has its own setting, which can be both read and written.
         /// </summary>
-        BabTtsPause this[BabTtsPauseType pauseType]
+        BabTtsPause this[BabTtsPauseType pautyp]
         {
             get;
             set;

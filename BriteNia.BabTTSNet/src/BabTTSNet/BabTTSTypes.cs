@@ -540,10 +540,10 @@ namespace BriteNia.BabTTSNet
         /// Constructor
         /// Never instanciate, just used internally by BabDictionaries
         /// </summary>
-        unsafe public BabDictionary(BabTTS babtts, void* tts, void* dicohandle)		
+        unsafe public BabDictionary(BabTTS pBabTTS, void* pbabtts, void* dicohandle)		
 		{
-			m_tts = tts;
-			m_babtts = babtts;
+			m_tts = pbabtts;
+			m_babtts = pBabTTS;
 
 			// The native handle is boxed in unmanaged memory allocated here; it is freed only by
 			// Dispose(true), so every BabDictionary must be disposed or this block is never
@@ -590,9 +590,9 @@ namespace BriteNia.BabTTSNet
         /// Save op might invalidate it.
         /// Using an empty string will invalidate any previous password.
         /// </summary>
-		unsafe public BabTtsError SetPassword(string oldPassword, string newPassword)
+		unsafe public BabTtsError SetPassword(string Str1, string Str2)
 		{
-			m_lasterror = m_babtts.DictSetPassword((uint)m_dicohandle->m_self, oldPassword, newPassword);
+			m_lasterror = m_babtts.DictSetPassword((uint)m_dicohandle->m_self, Str1, Str2);
 			return m_lasterror;
         }
 	
