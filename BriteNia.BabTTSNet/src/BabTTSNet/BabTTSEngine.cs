@@ -362,10 +362,10 @@ namespace BriteNia.BabTTSNet
         {
             sbyte* buf = stackalloc sbyte[BUFSIZE];
             buf[0] = 0;
-            int t;
-            BabTtsError err = (BabTtsError)NativeMethods.BabTtsDictGetWord(Self, dict, ToCodePage(word), buf, BUFSIZE, out t);
+            int rawType;
+            BabTtsError err = (BabTtsError)NativeMethods.BabTtsDictGetWord(Self, dict, ToCodePage(word), buf, BUFSIZE, out rawType);
             transcription = CPToString(buf, (uint)GetCodePage());
-            type = (BabTtsWordType)t;
+            type = (BabTtsWordType)rawType;
             return err;
         }
 
@@ -375,10 +375,10 @@ namespace BriteNia.BabTTSNet
                 return DictGetWordTrans(dict, word, out transcription, out type);
             sbyte* buf = stackalloc sbyte[BUFSIZE];
             buf[0] = 0;
-            int t;
-            BabTtsError err = (BabTtsError)NativeMethods.BabTtsDictGetWordEx(Self, dict, word, buf, BUFSIZE, out t);
+            int rawType;
+            BabTtsError err = (BabTtsError)NativeMethods.BabTtsDictGetWordEx(Self, dict, word, buf, BUFSIZE, out rawType);
             transcription = UTF8ToString(buf);
-            type = (BabTtsWordType)t;
+            type = (BabTtsWordType)rawType;
             return err;
         }
 
