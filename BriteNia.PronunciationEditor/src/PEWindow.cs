@@ -386,8 +386,8 @@ namespace BriteNia.PronunciationEditor
 
 			this.UpdateWordsList("");
 
-			this.AutomaticPhoneticTranslationCheckBox.Visible = !(m_core.NLPUtf8);
-			if(this.AutomaticPhoneticTranslationCheckBox.Visible == false)
+			this.AutomaticPhoneticTranslationCheckBox.Visible = !m_core.NLPUtf8;
+			if(!this.AutomaticPhoneticTranslationCheckBox.Visible)
 			{
 				this.AutomaticPhoneticTranslationCheckBox.Checked = false;
 			}
@@ -885,8 +885,8 @@ namespace BriteNia.PronunciationEditor
 
             // The checkbox is hidden for NLPUtf8 voices and unchecked with it, so DoUpdate never
             // copies the transcription through a hidden option.
-            this.AutomaticPhoneticTranslationCheckBox.Visible = !(m_core.NLPUtf8);
-            if(this.AutomaticPhoneticTranslationCheckBox.Visible == false)
+            this.AutomaticPhoneticTranslationCheckBox.Visible = !m_core.NLPUtf8;
+            if(!this.AutomaticPhoneticTranslationCheckBox.Visible)
             {
                 this.AutomaticPhoneticTranslationCheckBox.Checked = false;
             }
@@ -1725,7 +1725,7 @@ namespace BriteNia.PronunciationEditor
 					importEntries = results[0] as List<PEEntry>;
 					conflicts = results[1] as Dictionary<string, PEConflict>;
 					literalTranscriptions = results[2] as List<string>;
-					if (longTask.Continue == false)
+					if (!longTask.Continue)
 						return;
 				}
 
@@ -1929,7 +1929,7 @@ namespace BriteNia.PronunciationEditor
 		
 		internal void AddPhoneme(string phonemeText)
 		{
-			if(NewPronunciationText.Enabled == true)
+			if(NewPronunciationText.Enabled)
 			{
 				// Phonemes are joined with a single space, with no leading space when the field is
 				// empty. Nothing is added while the field is disabled.
@@ -2078,7 +2078,7 @@ namespace BriteNia.PronunciationEditor
 			// Minimize and restore are intercepted only while the phoneme list is shown, so the
 			// list hides and reappears with the main window. base.WndProc below still runs, so the
 			// window itself minimizes and restores as usual.
-			if(WM_SYSCOMMAND == m.Msg && true == this.is_phonemesListShown)
+			if(WM_SYSCOMMAND == m.Msg && this.is_phonemesListShown)
 			{
 				// In a WM_SYSCOMMAND message the system uses the four low-order bits of wParam
 				// internally, so they are masked off before comparing with SC_MINIMIZE and
@@ -2087,13 +2087,13 @@ namespace BriteNia.PronunciationEditor
 			
 				if(SC_MINIMIZE == wParam)
 				{
-					if(true == this.is_phonemesListShown)
+					if(this.is_phonemesListShown)
 						this.m_phonemesListDialog.Hide();
 				}
 				else if(SC_RESTORE == wParam)
 				{
 					base.Show();
-					if(true == this.is_phonemesListShown)
+					if(this.is_phonemesListShown)
 						this.m_phonemesListDialog.Show();
 				}
 			}
