@@ -1583,19 +1583,19 @@ namespace BriteNia.PronunciationEditor
 			{
 				string txt = (string) clip.GetData(System.Windows.Forms.DataFormats.UnicodeText);
 				
-				TextBoxBase cControl = this.FindFocusedTextControl();
-				if(cControl == null)
+				TextBoxBase textControl = this.FindFocusedTextControl();
+				if(textControl == null)
 					return;
 				
 				// Paste goes only into the two editable fields, and not while they are read-only.
-				if(cControl != this.OriginalWordText &&
-					cControl != this.NewPronunciationText)
+				if(textControl != this.OriginalWordText &&
+					textControl != this.NewPronunciationText)
 					return;
 				
-				if(cControl.ReadOnly)
+				if(textControl.ReadOnly)
 					return;
 				
-				cControl.SelectedText = txt;
+				textControl.SelectedText = txt;
 			}
 		}
 
@@ -1629,26 +1629,26 @@ namespace BriteNia.PronunciationEditor
 
 		private void Cut()
 		{
-			TextBoxBase cControl = this.FindFocusedTextControl();
-			if(cControl == null)
+			TextBoxBase textControl = this.FindFocusedTextControl();
+			if(textControl == null)
 				return;
 			
-			if(!this.CanCopy(cControl))
+			if(!this.CanCopy(textControl))
 				return;
 			
-			Clipboard.SetDataObject(cControl.SelectedText);
-			cControl.SelectedText = "";
+			Clipboard.SetDataObject(textControl.SelectedText);
+			textControl.SelectedText = "";
 			PasteToolStripMenuItem.Enabled = true;
 		}
 		
 		private void Copy()
 		{
-			TextBoxBase cControl = this.FindFocusedTextControl();
+			TextBoxBase textControl = this.FindFocusedTextControl();
 			
-			if(!this.CanCopy(cControl))
+			if(!this.CanCopy(textControl))
 				return;
 			
-			Clipboard.SetDataObject(cControl.SelectedText);
+			Clipboard.SetDataObject(textControl.SelectedText);
 			PasteToolStripMenuItem.Enabled = true;
 		}
 		
