@@ -495,10 +495,10 @@ namespace BriteNia.PronunciationEditor
 			
 			string sound = this.OriginalWordText.Text;
 			
-			string tLiteral="";
-			PEError core_err = m_core.GetPhoneticTranscription(sound, out tLiteral);
+			string transcription="";
+			PEError core_err = m_core.GetPhoneticTranscription(sound, out transcription);
 			checkAndDisplayError(core_err);
-			this.OriginalTranscriptionText.Text = tLiteral;
+			this.OriginalTranscriptionText.Text = transcription;
 			if (sound.Length > 0)
 			{
 				this.PlayOriginalButton.Enabled = true;
@@ -1070,10 +1070,10 @@ namespace BriteNia.PronunciationEditor
 				OriginalWordText.ReadOnly = true;
 				OriginalWordText.Enabled = false;
 				OriginalWordText.BackColor = SystemColors.Control;
-				string org_phon_label = "";
-				PEError perr = this.m_core.GetPhoneticTranscription(orig_text, out org_phon_label);
+				string org_transcription = "";
+				PEError perr = this.m_core.GetPhoneticTranscription(orig_text, out org_transcription);
 				checkAndDisplayError(perr);
-				OriginalTranscriptionText.Text = org_phon_label;
+				OriginalTranscriptionText.Text = org_transcription;
 				this.UpdateCopyOriginal();
 				this.UpdateCopyNew();
 			}
@@ -1089,14 +1089,14 @@ namespace BriteNia.PronunciationEditor
 				NewPronunciationText.Text = pron_text;
 			}
 			
-			string new_phon_label = "";
+			string new_transcription = "";
 			if(pron_text != m_resourceManager.GetString("DefaultNewPronunciation"))
 			{
-				PEError perr = this.m_core.GetPhoneticTranscription(pron_text, out new_phon_label);
+				PEError perr = this.m_core.GetPhoneticTranscription(pron_text, out new_transcription);
 				checkAndDisplayError(perr);
 			}
 			
-			NewTranscriptionText.Text = new_phon_label;
+			NewTranscriptionText.Text = new_transcription;
 			
 			NewPronunciationText.ReadOnly = false;
 			NewPronunciationText.Enabled = true;
@@ -1212,7 +1212,7 @@ namespace BriteNia.PronunciationEditor
 			if(m_core.IsLiteralTranscription(pron))
 			{
 				m_core.AddDebugMessage("CheckTranscriptionText: Text is a literal transcription");
-				string tLiteral = "";
+				string transcription = "";
 				int first_invalid = m_core.FirstInvalidCharacter(pron);
 				
 				// Saved so that highlighting the invalid tail or resetting the colour leaves the
@@ -1240,11 +1240,11 @@ namespace BriteNia.PronunciationEditor
 				{
 					if(pron.Length > 0 && pron != m_resourceManager.GetString("DefaultNewPronunciation"))
 					{
-						PEError perr = this.m_core.GetPhoneticTranscription(pron, out tLiteral);
+						PEError perr = this.m_core.GetPhoneticTranscription(pron, out transcription);
 						checkAndDisplayError(perr);
 					}
 					
-					NewTranscriptionText.Text = tLiteral;
+					NewTranscriptionText.Text = transcription;
 					NewPronunciationText.Select(0, pron.Length);
 					NewPronunciationText.SelectionColor = SystemColors.WindowText;
 					Font currentFont = this.NewPronunciationText.SelectionFont;
