@@ -430,8 +430,7 @@ namespace BriteNia.PronunciationEditor
 
 		private bool ValidateText(string txt)
 		{
-			int pos = m_core.FirstInvalidCharacter(txt);
-			return pos < 0;
+			return m_core.FirstInvalidCharacter(txt) < 0;
 		}
 
 		private void NewPronunciationText_TextChanged(object sender, System.EventArgs e)
