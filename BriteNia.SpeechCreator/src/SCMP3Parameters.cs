@@ -69,7 +69,7 @@ namespace BriteNia.SpeechCreator
             BitRateComboBox.SelectedItem = defaultRate;
             // This only enables or disables the box. Its checked state is left as the designer set
             // it.
-            if (selectedText == true)
+            if (selectedText)
                 SelectionCheckBox.Enabled = true;
             else
                 SelectionCheckBox.Enabled = false;

@@ -154,7 +154,7 @@ namespace BriteNia.SpeechCreator {
             // leaving the previous rate shown. Setting Value also raises ValueChanged, which
             // passes the rate back to the core.
             try {
-            	VelocityUpDown.Value = (decimal)m_core.CurrentVelocity;
+            	VelocityUpDown.Value = m_core.CurrentVelocity;
             } catch(Exception) {
             }
             
@@ -363,7 +363,7 @@ namespace BriteNia.SpeechCreator {
             SCError error = m_core.ChangeVoice(voiceData.VoiceName);
             
             try {
-            	VelocityUpDown.Value = (decimal)m_core.CurrentVelocity;
+            	VelocityUpDown.Value = m_core.CurrentVelocity;
             } catch(Exception) {
             }
             
@@ -784,7 +784,7 @@ namespace BriteNia.SpeechCreator {
         private void DoReloadVoice() {
             SCError error = m_core.ReloadVoice();
             try {
-            	VelocityUpDown.Value = (decimal)m_core.CurrentVelocity;
+            	VelocityUpDown.Value = m_core.CurrentVelocity;
             } catch(Exception) {
             }
             if (error.isError()) {
