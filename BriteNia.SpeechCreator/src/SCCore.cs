@@ -273,8 +273,7 @@ namespace BriteNia.SpeechCreator
         {
 
             //*********Reset the component
-            BabTtsError resetError = m_tts.Reset();
-            SCError.isTtsError(resetError);
+            m_tts.Reset();
 
             //********Close component
             BABTTSINFO2 infoEx;
@@ -542,7 +541,7 @@ namespace BriteNia.SpeechCreator
         private string GetRandomString()
         {
             int randomNumber = m_random.Next(100);
-            return "" + randomNumber;
+            return randomNumber.ToString();
         }
 
     }
