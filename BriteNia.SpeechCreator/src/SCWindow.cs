@@ -908,12 +908,12 @@ namespace BriteNia.SpeechCreator {
         }
 
         private string ConvertUri(Uri uri) {
-            string s = uri.ToString();
-            s = s.Replace("/", "\\");
+            string path = uri.ToString();
+            path = path.Replace("/", "\\");
             // Uri escapes characters such as spaces (as %20), so the result is unescaped to get a
             // usable file path.
-            s = Uri.UnescapeDataString(s);
-            return s;
+            path = Uri.UnescapeDataString(path);
+            return path;
         }
 
         private void ExitToolStripMenuItem_Click(object sender, EventArgs e) {
