@@ -802,23 +802,23 @@ namespace BriteNia.SpeechCreator {
             string locale = m_core.CurrentLanguageCode;
             
             // arguments are: lang voice
-            string defaultDirKey = "PronunciationEditorDir";
+            string toolDirKey = "PronunciationEditorDir";
             string defaultDirPath = ".";
-            string defaultFileName = "PronunciationEditor.exe";
+            string executableName = "PronunciationEditor.exe";
             string[] parameters = { locale, m_core.CurrentVoiceName };
             
-            ExecuteExternalTool(defaultDirKey, defaultDirPath, defaultFileName, parameters);
+            ExecuteExternalTool(toolDirKey, defaultDirPath, executableName, parameters);
         }
 
         private void VoiceManagerToolStripMenuItem_Click(object sender, EventArgs e) {
             
             // arguments are: voice
-            string defaultDirKey = "VManDir";
+            string toolDirKey = "VManDir";
             string defaultDirPath = ".";
-            string defaultFileName = "VMan.exe";
+            string executableName = "VMan.exe";
             string[] parameters = { m_core.CurrentVoiceName };
             
-            ExecuteExternalTool(defaultDirKey, defaultDirPath, defaultFileName, parameters);
+            ExecuteExternalTool(toolDirKey, defaultDirPath, executableName, parameters);
 		}
         
         /// <summary>
