@@ -236,11 +236,11 @@ namespace BriteNia.SpeechCreator
                 {
                     CultureInfo uiCulture = CultureInfo.CurrentUICulture;
 
-                    string currentCulture = uiCulture.Name;
+                    string uiCultureName = uiCulture.Name;
                     foreach (SCVoiceData data in voices)
                     {
                         // A listed voice must also pass CheckVoice before it is chosen.
-                        if (data.VoiceLangCode == currentCulture && CheckVoice(data.VoiceName))
+                        if (data.VoiceLangCode == uiCultureName && CheckVoice(data.VoiceName))
                         {
                             selectedVoice = data.VoiceName;
                             return selectedVoice;
