@@ -61,7 +61,7 @@ namespace BriteNia.BabTTS4Net
 		// implementing IEnumerable
 		public virtual IEnumerator GetEnumerator()
 		{
-			return new MyEnumerator(this);
+			return new DictionaryEnumerator(this);
 		}
 
 		// Load a dictionary
@@ -98,11 +98,11 @@ namespace BriteNia.BabTTS4Net
 		}
 
 		// enumeration implementation
-		private class MyEnumerator : IEnumerator
+		private class DictionaryEnumerator : IEnumerator
 		{
 			int nIndex;
 			IBabDictionaries collection;
-			public MyEnumerator(IBabDictionaries coll)
+			public DictionaryEnumerator(IBabDictionaries coll)
 			{
 				collection = coll;
 				// Indices start at 0 so the first MoveNext moves to 1, giving positions 1 through

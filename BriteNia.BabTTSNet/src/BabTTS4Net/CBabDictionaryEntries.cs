@@ -12,7 +12,7 @@ namespace BriteNia.BabTTS4Net
 
 		public virtual IEnumerator GetEnumerator()
 		{
-			return new MyEnumerator(this);
+			return new EntryEnumerator(this);
 		}
 
 		// how many words in dictionary
@@ -48,11 +48,11 @@ namespace BriteNia.BabTTS4Net
 		}
 
 		// nested class for enumeration implementation
-		private class MyEnumerator : IEnumerator
+		private class EntryEnumerator : IEnumerator
 		{
 			int nIndex;
 			CBabDictionaryEntries collection;
-			public MyEnumerator(CBabDictionaryEntries coll)
+			public EntryEnumerator(CBabDictionaryEntries coll)
 			{
 				collection = coll;
 				nIndex = -1;
