@@ -603,10 +603,10 @@ namespace BriteNia.BabTTS4Net
 		{
 			sbyte* buf = stackalloc sbyte[BUFSIZE];
 			buf[0] = 0;
-			int t;
-			BabTtsError err = (BabTtsError)NativeMethods.BabTtsDictGetWord(Self, (uint)dict, ToCodePage(word), buf, BUFSIZE, out t);
+			int wordType;
+			BabTtsError err = (BabTtsError)NativeMethods.BabTtsDictGetWord(Self, (uint)dict, ToCodePage(word), buf, BUFSIZE, out wordType);
 			transcription = CPToString(buf, (uint)GetCodePage());
-			type = (BabTtsWordType)t;
+			type = (BabTtsWordType)wordType;
 			return err;
 		}
 
@@ -616,10 +616,10 @@ namespace BriteNia.BabTTS4Net
 				return DictGetWordTrans(dict, word, out transcription, out type);
 			sbyte* buf = stackalloc sbyte[BUFSIZE];
 			buf[0] = 0;
-			int t;
-			BabTtsError err = (BabTtsError)NativeMethods.BabTtsDictGetWordEx(Self, (uint)dict, word, buf, BUFSIZE, out t);
+			int wordType;
+			BabTtsError err = (BabTtsError)NativeMethods.BabTtsDictGetWordEx(Self, (uint)dict, word, buf, BUFSIZE, out wordType);
 			transcription = UTF8ToString(buf);
-			type = (BabTtsWordType)t;
+			type = (BabTtsWordType)wordType;
 			return err;
 		}
 
