@@ -122,7 +122,7 @@ namespace BriteNia.BabTTS4Net
         // destructor helper method
         protected virtual unsafe void Dispose(bool fDisposing)
         {
-            // With no finalizer shown, the handle storage is released only by an explicit Dispose.
+            // There is no finalizer, so the handle storage is released only by an explicit Dispose.
             if (fDisposing)
             {
                 // The null check and the reset to null make a second Dispose call do nothing, so
