@@ -76,7 +76,7 @@ namespace BriteNia.BabTTS4Net
 			return Encoding.GetEncoding(GetCodePage()).GetBytes(str + "\0");
 		}
 
-		private int Callback(uint cookie, uint msg, uint w, int l)
+		private int Callback(uint inst, uint msg, uint w, int l)
 		{
 			switch ((BabTtsMsgMask)msg)
 			{
@@ -98,10 +98,10 @@ namespace BriteNia.BabTTS4Net
 			return 0;
 		}
 
-		private unsafe int ImportCallback(void* data, uint msg, uint w, int l)
+		private unsafe int ImportCallback(void* inst, uint msg, uint w, int l)
 		{
 			CBabDictionary dic = m_importDict;
-			string text = (msg == NativeMethods.IMPORT_OVERWRITEINFO || data == null) ? null : UTF8ToString((sbyte*)data);
+			string text = (msg == NativeMethods.IMPORT_OVERWRITEINFO || inst == null) ? null : UTF8ToString((sbyte*)inst);
 			switch (msg)
 			{
 				case NativeMethods.IMPORT_EMPTYWORD: return (int)raise_OnDictImportEmptyWord(dic, w, text);
@@ -115,7 +115,7 @@ namespace BriteNia.BabTTS4Net
 				case NativeMethods.IMPORT_INVALIDNATURENAME: return (int)raise_OnDictImportInvalidNatureName(dic, w, text);
 				case NativeMethods.IMPORT_PROGRESS: return (int)raise_OnDictImportProgress(dic, w, (uint)l);
 				case NativeMethods.IMPORT_OVERWRITEINFO:
-					sbyte** strs = (sbyte**)data;
+					sbyte** strs = (sbyte**)inst;
 					OverwriteInfo info = new OverwriteInfo();
 					info.existing = UTF8ToString(strs[1]);
 					info.replace = UTF8ToString(strs[2]);

@@ -8,5 +8,5 @@ namespace BriteNia.BabTTS4Net
     /// </summary>
     internal unsafe delegate int delImportCallback(void* inst, uint msg,
         uint w, int l);
-    internal delegate int delCallback(uint cookie, uint msg, uint w, int l);
+    internal delegate int delCallback(uint inst, uint msg, uint w, int l);
 }
