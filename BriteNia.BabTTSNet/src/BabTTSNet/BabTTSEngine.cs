@@ -362,10 +362,10 @@ namespace BriteNia.BabTTSNet
         {
             sbyte* buf = stackalloc sbyte[BUFSIZE];
             buf[0] = 0;
-            int rawType;
-            BabTtsError err = (BabTtsError)NativeMethods.BabTtsDictGetWord(Self, dict, ToCodePage(word), buf, BUFSIZE, out rawType);
+            int wordType;
+            BabTtsError err = (BabTtsError)NativeMethods.BabTtsDictGetWord(Self, dict, ToCodePage(word), buf, BUFSIZE, out wordType);
             transcription = CPToString(buf, (uint)GetCodePage());
-            type = (BabTtsWordType)rawType;
+            type = (BabTtsWordType)wordType;
             return err;
         }
 
@@ -375,10 +375,10 @@ namespace BriteNia.BabTTSNet
                 return DictGetWordTrans(dict, word, out transcription, out type);
             sbyte* buf = stackalloc sbyte[BUFSIZE];
             buf[0] = 0;
-            int rawType;
-            BabTtsError err = (BabTtsError)NativeMethods.BabTtsDictGetWordEx(Self, dict, word, buf, BUFSIZE, out rawType);
+            int wordType;
+            BabTtsError err = (BabTtsError)NativeMethods.BabTtsDictGetWordEx(Self, dict, word, buf, BUFSIZE, out wordType);
             transcription = UTF8ToString(buf);
-            type = (BabTtsWordType)rawType;
+            type = (BabTtsWordType)wordType;
             return err;
         }
 
