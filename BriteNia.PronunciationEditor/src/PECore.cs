@@ -719,11 +719,11 @@ namespace BriteNia.PronunciationEditor
 
 		internal PEError EmptyDictionary(UpdateProgressDelegate updateProgressDelegate)
 		{
-			BabDictionaryEntries entriesEn = m_currentDictionary.Entries;
+			BabDictionaryEntries dictionaryEntries = m_currentDictionary.Entries;
 			ArrayList entries = new ArrayList();
 			// Words are copied first so removing them does not change the collection being
 			// enumerated.
-			foreach( String entry in entriesEn )
+			foreach( String entry in dictionaryEntries )
 			{
 				entries.Add( entry );
 			}
@@ -922,13 +922,13 @@ namespace BriteNia.PronunciationEditor
 
 			// Check if every token is in the phonemes list
 			int tokenStart = 0;
-			foreach( String t in tokens )
+			foreach( String token in tokens )
 			{
 				int index = tokenStart;
-				tokenStart += t.Length + 1;
-				AddDebugMessage( "FirstIllegalPosition: Processing token '" + t + "'" );
+				tokenStart += token.Length + 1;
+				AddDebugMessage( "FirstIllegalPosition: Processing token '" + token + "'" );
 				
-				if( t == "" ) continue;
+				if( token == "" ) continue;
 					
 				Boolean bExists = false;
 					
@@ -937,18 +937,18 @@ namespace BriteNia.PronunciationEditor
 				foreach( BabPhoneme phoneme in m_phonemes )
 				{
 					String source = phoneme.szEngine;
-					if( source == t )
+					if( source == token )
 					{
 						AddDebugMessage( "FirstIllegalPosition: Token found" );
 						
 						bExists = true;
 						break;
 					}
-					if( t.IndexOf( source ) == 0 )
+					if( token.IndexOf( source ) == 0 )
 					{
 						AddDebugMessage( "FirstIllegalPosition: Token has a prefix in phoneme " + source );
 						
-						String rest = t.Substring( source.Length );
+						String rest = token.Substring( source.Length );
 						AddDebugMessage( "FirstIllegalPosition: Rest of the token is " + rest );
 						
 						if( rest.Length == 1 && Char.IsNumber( rest[0] ) )
@@ -1186,8 +1186,8 @@ namespace BriteNia.PronunciationEditor
 			FileStream fileStream = new FileStream( fileName, FileMode.Open, FileAccess.Read );
 
 			int processedEntries = 0;
-			Encoding codePage = Encoding.GetEncoding(m_currentLanguage.CodePage);
-			using (StreamReader sr = new StreamReader(fileStream, codePage))
+			Encoding encoding = Encoding.GetEncoding(m_currentLanguage.CodePage);
+			using (StreamReader sr = new StreamReader(fileStream, encoding))
 			{
 				String currentLine;
 
@@ -1380,9 +1380,9 @@ namespace BriteNia.PronunciationEditor
 		internal PEError ExportTxtDictionary(String fileName)
 		{
 			FileStream fileStream = new FileStream(fileName, FileMode.Create, FileAccess.Write );
-			Encoding codePage = Encoding.GetEncoding(m_currentLanguage.CodePage);
+			Encoding encoding = Encoding.GetEncoding(m_currentLanguage.CodePage);
 
-			using( StreamWriter sw = new StreamWriter(fileStream, codePage) )
+			using( StreamWriter sw = new StreamWriter(fileStream, encoding) )
 			{
 				String transcription;
 				BabTtsWordType pType = BabTtsWordType.BABTTS_WORDTYPE_UNKNOWN;
