@@ -368,7 +368,7 @@ namespace BriteNia.PronunciationEditor
 			Console.WriteLine("Progress {0}/{1}", entry, total );
 			if( total > 0 )
 			{
-				double fraction = ((double)entry)/((double)total);
+				double fraction = ((double)entry)/total;
 				int percent = (int)(fraction*100.0);
 				m_importCtx.updateProgressDelegate( percent, entry.ToString()+"/"+total.ToString() );
 			}
@@ -740,7 +740,7 @@ namespace BriteNia.PronunciationEditor
 				// example: 95 of 100 shows 95 percent.
 				if(progress % 10 == 0)
 				{	
-					double fraction = ((double)progress)/((double)total);
+					double fraction = ((double)progress)/total;
 					int percent = (int)(fraction*100.0);
 					updateProgressDelegate( percent, progress.ToString()+"/"+total.ToString() );
 				}
@@ -960,7 +960,7 @@ namespace BriteNia.PronunciationEditor
 						}
 					}
 				}
-				if( bExists == false )
+				if( ! bExists )
 				{
 					AddDebugMessage( "FirstIllegalPosition: Token not found in the list of phonemes" );
 					
@@ -1108,11 +1108,11 @@ namespace BriteNia.PronunciationEditor
 
 				entries.Add( new PEEntry( wordToAdd, phoneticTranscriptionToAdd, typeOfWordToAdd ) );
 
-				if((processedEntries) % 10 == 0)
+				if(processedEntries % 10 == 0)
 				{
-					double percentageCompleted = ( (double)( processedEntries ) / (double)entriesNumber);
+					double percentageCompleted = ( (double)processedEntries / entriesNumber);
 					percentageCompleted *= 100;
-					String completedString = (processedEntries).ToString()+"/" +entriesNumber.ToString();
+					String completedString = processedEntries.ToString()+"/" +entriesNumber.ToString();
 					updateProgressDelegate((int)Math.Round(percentageCompleted), completedString);
 				}
 			}
@@ -1297,7 +1297,7 @@ namespace BriteNia.PronunciationEditor
 				entryIndex++;
 				if(entryIndex % 10 == 0)
 				{
-					double fraction = ((double)entryIndex)/((double)total);
+					double fraction = ((double)entryIndex)/total;
 					int percent = (int)(fraction*100.0);
 					updateProgressDelegate( percent, entryIndex.ToString()+"/"+total.ToString() );
 				}
