@@ -19,10 +19,10 @@ namespace BriteNia.PronunciationEditor
 		internal const int MF_BYCOMMAND = 0x00000000;
 
 		[DllImport("User32.DLL", CharSet = System.Runtime.InteropServices.CharSet.Auto, SetLastError = true)]
-		internal static extern bool EnableMenuItem(IntPtr Hmenu, uint Uposition, uint UEnable); 
+		internal static extern bool EnableMenuItem(IntPtr hMenu, uint uIDEnableItem, uint uEnable); 
 
 		[DllImport("User32.DLL", CharSet = System.Runtime.InteropServices.CharSet.Auto, SetLastError = true)]
-		internal static extern IntPtr GetSystemMenu(IntPtr Hmenu, bool Brevert); 
+		internal static extern IntPtr GetSystemMenu(IntPtr hWnd, bool bRevert); 
 
 		[DllImport("User32.DLL", CharSet = System.Runtime.InteropServices.CharSet.Auto, SetLastError = true)]
 		internal static extern IntPtr RemoveMenu(IntPtr hMenu, uint uPosition, uint uFlags);
