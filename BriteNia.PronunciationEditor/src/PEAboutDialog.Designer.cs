@@ -61,7 +61,7 @@ namespace BriteNia.PronunciationEditor
             this.CloseButton.TabIndex = 0;
             this.CloseButton.Text = "&Close";
             this.CloseButton.UseVisualStyleBackColor = true;
-            this.CloseButton.Click += new System.EventHandler(this.OKButton_Click);
+            this.CloseButton.Click += new System.EventHandler(this.CloseButton_Click);
             // 
             // versionLabel
             // 

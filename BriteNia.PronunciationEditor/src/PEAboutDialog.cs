@@ -18,7 +18,7 @@ namespace BriteNia.PronunciationEditor
             this.Icon = System.Drawing.Icon.ExtractAssociatedIcon(Application.ExecutablePath);
         }
 
-        private void OKButton_Click(Object sender, EventArgs e)
+        private void CloseButton_Click(Object sender, EventArgs e)
         {
             Close();
         }

@@ -32,9 +32,9 @@ namespace BriteNia.PronunciationEditor
             Application.ThreadException += Application_ThreadException;
             Application.EnableVisualStyles();
             Application.SetCompatibleTextRenderingDefault(false);
-            PEWindow w = new PEWindow();
-            w.args = args;
-            Application.Run(w);
+            PEWindow mainWindow = new PEWindow();
+            mainWindow.args = args;
+            Application.Run(mainWindow);
             // Keeps the mutex referenced until the main window closes, so the single-instance name
             // stays held for the whole run.
             GC.KeepAlive(instanceMutex);
