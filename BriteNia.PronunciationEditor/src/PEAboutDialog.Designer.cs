@@ -20,7 +20,7 @@ namespace BriteNia.PronunciationEditor
             this.UrlLabel = new System.Windows.Forms.LinkLabel();
             this.CloseButton = new System.Windows.Forms.Button();
             this.versionLabel = new System.Windows.Forms.Label();
-            this.label3 = new System.Windows.Forms.Label();
+            this.LogoLabel = new System.Windows.Forms.Label();
             this.SuspendLayout();
             // 
             // ApplicationNameLabel
@@ -72,16 +72,16 @@ namespace BriteNia.PronunciationEditor
             this.versionLabel.TabIndex = 5;
             this.versionLabel.Text = "&&&&&";
             // 
-            // label3
+            // LogoLabel
             // 
-            this.label3.BorderStyle = System.Windows.Forms.BorderStyle.Fixed3D;
-            this.label3.Cursor = System.Windows.Forms.Cursors.Hand;
-            this.label3.Image = global::BriteNia.PronunciationEditor.Properties.Resources.logoAG_S_transp;
-            this.label3.Location = new System.Drawing.Point(12, 11);
-            this.label3.Name = "label3";
-            this.label3.Size = new System.Drawing.Size(206, 150);
-            this.label3.TabIndex = 4;
-            this.label3.Click += new System.EventHandler(this.label3_Click);
+            this.LogoLabel.BorderStyle = System.Windows.Forms.BorderStyle.Fixed3D;
+            this.LogoLabel.Cursor = System.Windows.Forms.Cursors.Hand;
+            this.LogoLabel.Image = global::BriteNia.PronunciationEditor.Properties.Resources.logoAG_S_transp;
+            this.LogoLabel.Location = new System.Drawing.Point(12, 11);
+            this.LogoLabel.Name = "LogoLabel";
+            this.LogoLabel.Size = new System.Drawing.Size(206, 150);
+            this.LogoLabel.TabIndex = 4;
+            this.LogoLabel.Click += new System.EventHandler(this.LogoLabel_Click);
             // 
             // PEAboutDialog
             // 
@@ -91,7 +91,7 @@ namespace BriteNia.PronunciationEditor
             this.CancelButton = this.CloseButton;
             this.ClientSize = new System.Drawing.Size(420, 173);
             this.Controls.Add(this.versionLabel);
-            this.Controls.Add(this.label3);
+            this.Controls.Add(this.LogoLabel);
             this.Controls.Add(this.CloseButton);
             this.Controls.Add(this.UrlLabel);
             this.Controls.Add(this.CopyrightLabel);
@@ -113,7 +113,7 @@ namespace BriteNia.PronunciationEditor
         private System.Windows.Forms.Label CopyrightLabel;
         private System.Windows.Forms.LinkLabel UrlLabel;
         private System.Windows.Forms.Button CloseButton;
-        private System.Windows.Forms.Label label3;
+        private System.Windows.Forms.Label LogoLabel;
         private System.Windows.Forms.Label versionLabel;
     }
 }

@@ -33,7 +33,7 @@ namespace BriteNia.PronunciationEditor
                 DateTime.Now.Year.ToString());
         }
 
-        private void label3_Click(object sender, EventArgs e)
+        private void LogoLabel_Click(object sender, EventArgs e)
         {
             System.Diagnostics.Process.Start(this.UrlLabel.Text);
         }
